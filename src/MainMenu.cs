@@ -98,7 +98,7 @@ public class MainMenu : MonoBehaviour {
                 });
 
                 // Shown as a modal on top of the menu when an award exists.
-                var skinAward = HeroUtil.GetNewSkinDialogData(forReal:true);
+                var skinAward = HeroUtil.GetNewSkinDialogData(setFlag:true);
                 if (skinAward != null) {
                         var view = Prefab<NewSkinView>.CreatePrefab(Sprites.PREFAB_UI_PATH);
                         view.HeroClassSkinIndex = skinAward;

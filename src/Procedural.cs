@@ -52,13 +52,13 @@ public class Procedural
 	static List<RewardCard> GenerateAbilityRewardCards(bool _usePureRandomForCardSelection = false) {
 		var rewards = new List<RewardCard>();
 		if (_usePureRandomForCardSelection) {
-			var ability = GenerateTreasure();
-			rewards.Add(new RewardAbilityCard(ability));
+			var ability1 = GenerateTreasure();
+			rewards.Add(new RewardAbilityCard(ability1));
 
 			AbilityData ability2;
 			do {
 				ability2 = GenerateTreasure();
-			} while(ability2.Identifier == ability.Identifier);
+			} while(ability2.Identifier == ability1.Identifier);
 			rewards.Add(new RewardAbilityCard(ability2));
 			return rewards;
 		}

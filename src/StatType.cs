@@ -1,0 +1,7 @@
+/// <summary>
+/// The hero stat that a stat reward raises.
+/// </summary>
+public enum StatType {
+    Hp,
+    Stamina
+}
