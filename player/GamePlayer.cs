@@ -14,6 +14,7 @@ using UnityEngine.UI;
 public static class GamePlayer {
     public static readonly float FRAME = 1f / 30f;
     public static readonly int IDLE_FRAME_CAP = 3000;
+    public static readonly int STALLED_FRAMES = 30;
 
     /// <summary>
     /// Starts the game afresh at the main menu.
@@ -22,15 +23,8 @@ public static class GamePlayer {
         Engine.Reset();
         Timeline.Instance.Reset();
         Engine.SceneBuilder = BuildScene;
-        if (!Engine.BusyChecks.Contains(TimelineIsBusy)) {
-            Engine.BusyChecks.Add(TimelineIsBusy);
-        }
         SceneManager.LoadScene(Scenes.MAIN_MENU);
         RunUntilIdle();
-    }
-
-    private static bool TimelineIsBusy() {
-        return !Timeline.Instance.IsIdle;
     }
 
     /// <summary>
@@ -84,17 +78,25 @@ public static class GamePlayer {
         foreach (var layer in new[] { app.LayerBackground, app.LayerForeground, app.LayerClose, app.LayerModal }) {
             layer.transform.SetParent(app.LayerRoot.transform, false);
         }
+        app.DebugConsole.SetActive(false);
+        app.DebugConsole.AddComponent<TimelineLogProvider>();
+        app.DebugConsole.AddComponent<DebugConsole>();
+        app.Stacktrace.transform.SetParent(app.DebugConsole.transform, false);
     }
 
     /// <summary>
-    /// Runs frames until nothing is pending (or the cap is reached); returns the frames run.
+    /// Runs frames until nothing is pending (or the cap is reached); returns the frames run. Tasks
+    /// queued on the Timeline count as pending until, for a second with nothing else moving, none
+    /// of them could start: then the task playing waits for the player.
     /// </summary>
     public static int RunUntilIdle() {
         int frames = 0;
+        int stalled = 0;
         do {
             Engine.Frame(FRAME);
             frames++;
-        } while ((frames < 3 || Engine.IsBusy) && frames < IDLE_FRAME_CAP);
+            stalled = Engine.IsBusy || Timeline.Instance.IsIdle ? 0 : stalled + 1;
+        } while ((frames < 3 || Engine.IsBusy || (!Timeline.Instance.IsIdle && stalled < STALLED_FRAMES)) && frames < IDLE_FRAME_CAP);
         return frames;
     }
 
@@ -131,6 +133,11 @@ public static class GamePlayer {
     }
 
     /// <summary>
+    /// Unity renders rich-text tags (colour, bold) rather than showing them.
+    /// </summary>
+    private static readonly System.Text.RegularExpressions.Regex RichTextTag = new System.Text.RegularExpressions.Regex("</?(b|i|color|size)(=[^>]*)?>");
+
+    /// <summary>
     /// Each active object that shows text as "name: text", then what can be tapped and swiped.
     /// </summary>
     public static string Screen() {
@@ -140,7 +147,7 @@ public static class GamePlayer {
         foreach (var go in Engine.AllObjects()) {
             var label = go.GetComponent<Text>();
             if (label != null && label.enabled && !string.IsNullOrEmpty(label.text)) {
-                text.AppendLine(go.name + ": " + label.text.Replace("\n", " / "));
+                text.AppendLine(go.name + ": " + RichTextTag.Replace(label.text, "").Replace("\n", " / "));
             }
             if (Engine.CanTap(go)) {
                 tappable.Add(go.name);

@@ -41,11 +41,10 @@ public class AddSingleCardIntoDeckTask : Task
     var target = _destination.transform.position;
     var duration = 0.5f * Timeline.Instance.AnimationMultiplier;
     cardObject.transform.DOScale (0.2f, duration);
-    cardObject.transform.DOMove (new Vector3 (target.x, target.y, cardObject.GetZ ()), duration)
-      .SetEase (Ease.InQuad)
-      .OnComplete (() => {
-        Object.Destroy (cardObject);
-        NotifyCompletion ();
-      });
+    cardObject.transform.DOMove (new Vector3 (target.x, target.y, cardObject.GetZ ()), duration).SetEase (Ease.InQuad);
+    new DelayedAction (() => {
+      Object.Destroy (cardObject);
+      NotifyCompletion ();
+    }, duration).Start ();
   }
 }

@@ -23,16 +23,18 @@ public class AnimateArmTakingObject : Task
       return;
     }
 
-    var target = _target;
-    target.transform.DOMoveY (target.transform.position.y + Camera.main.orthographicSize * 2, 0.4f * Timeline.Instance.AnimationMultiplier)
-      .SetEase (Ease.InBack)
-      .OnComplete (() => {
+    var duration = 0.4f * Timeline.Instance.AnimationMultiplier;
+    _target.transform.DOMoveY (_target.transform.position.y + Camera.main.orthographicSize * 2, duration).SetEase (Ease.InBack);
+    // Timed rather than chained to the tween, which stops silently if the object goes meanwhile.
+    new DelayedAction (() => {
+      if (_target != null) {
         if (_shouldDestroy) {
-          Object.Destroy (target);
+          Object.Destroy (_target);
         } else {
-          target.SetActive (false);
+          _target.SetActive (false);
         }
-        NotifyCompletion ();
-      });
+      }
+      NotifyCompletion ();
+    }, duration).Start ();
   }
 }

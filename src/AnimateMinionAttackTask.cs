@@ -38,14 +38,14 @@ public class AnimateMinionAttackTask : Task
 
     var origin = _minion.transform.position;
     var target = victim.View.gameObject.transform.position;
-    _minion.transform.DOMove (new Vector3 (target.x, target.y, origin.z), 0.2f * Timeline.Instance.AnimationMultiplier)
-      .SetEase (Ease.InQuad)
-      .OnComplete (() => {
-        if (_minion != null) {
-          _minion.transform.position = origin;
-        }
-        Attack (victim);
-      });
+    var duration = 0.2f * Timeline.Instance.AnimationMultiplier;
+    _minion.transform.DOMove (new Vector3 (target.x, target.y, origin.z), duration).SetEase (Ease.InQuad);
+    new DelayedAction (() => {
+      if (_minion != null) {
+        _minion.transform.position = origin;
+      }
+      Attack (victim);
+    }, duration).Start ();
   }
 
   void Attack (Unit victim)

@@ -368,6 +368,7 @@ public class BaseEffect
     {
         if (this.View != null)
         {
+            this.View.Sync();
         }
     }
 

@@ -29,7 +29,8 @@ public class CharacterSheet : MonoBehaviour {
     void Bind(Unit unit) {
         Session session = Singleton<Session>.Instance;
         Name.text = unit is Hero ? (unit as Hero).GetAlternateName(session.AltHeroIndex) : unit.Name;
-        Level.text = unit.Level.ToString();
+        // Levels count from 0 in the data and from 1 on screen.
+        Level.text = (unit.Level + 1).ToString();
         Health.text = string.Format(Strings.FORMATTED_STAT, unit.Hp.Current, unit.Hp.Max);
         Stamina.text = string.Format(Strings.FORMATTED_STAT, unit.Stamina.Current, unit.Stamina.Max);
         Speed.text = unit.CurrentSpeed + Strings.ACTION_ICON;

@@ -28,10 +28,12 @@ public class DestroyCardWhenDrawnTask : Task
     }
 
     var cardObject = card.View.gameObject;
-    cardObject.transform.DOScale (0f, 0.3f * Timeline.Instance.AnimationMultiplier).OnComplete (() => {
+    var duration = 0.3f * Timeline.Instance.AnimationMultiplier;
+    cardObject.transform.DOScale (0f, duration);
+    new DelayedAction (() => {
       Object.Destroy (cardObject);
       Finish ();
-    });
+    }, duration).Start ();
   }
 
   void Finish ()

@@ -32,10 +32,12 @@ public class DiscardCardDueToAbilityTask : Task
     view.gameObject.MoveAbovePosition (_unit.View.gameObject);
 
     var cardObject = view.gameObject;
-    cardObject.transform.DOMoveY (cardObject.transform.position.y - 200f, 0.6f * Timeline.Instance.AnimationMultiplier);
-    cardObject.transform.DOScale (0f, 0.6f * Timeline.Instance.AnimationMultiplier).OnComplete (() => {
+    var duration = 0.6f * Timeline.Instance.AnimationMultiplier;
+    cardObject.transform.DOMoveY (cardObject.transform.position.y - 200f, duration);
+    cardObject.transform.DOScale (0f, duration);
+    new DelayedAction (() => {
       Object.Destroy (cardObject);
       NotifyCompletion ();
-    });
+    }, duration).Start ();
   }
 }

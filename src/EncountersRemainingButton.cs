@@ -10,11 +10,14 @@ public class EncountersRemainingButton : MonoBehaviour, IPointerClickHandler {
 
     public void Show() {
         gameObject.SetActive(true);
-        Remaining.text = EncountersBeforeBoss().ToString();
     }
 
     public void Hide() {
         gameObject.SetActive(false);
+    }
+
+    private void Update() {
+        Remaining.text = EncountersBeforeBoss().ToString();
     }
 
     public void OnPointerClick(PointerEventData eventData) {

@@ -64,7 +64,7 @@ public class Session : Singleton<Session> {
 	}
 
 	public void Save() {
-		var bf = new BinaryFormatter();
+		var bf = new BinaryFormatter { SurrogateSelector = RandomSurrogate.Selector };
 		var file = File.Open(FilePath, FileMode.Create);
 		bf.Serialize(file, this);
 		file.Close();
@@ -72,7 +72,7 @@ public class Session : Singleton<Session> {
 
 	public void Load() {
 		if (File.Exists(FilePath)) {
-			var binaryFormatter = new BinaryFormatter();
+			var binaryFormatter = new BinaryFormatter { SurrogateSelector = RandomSurrogate.Selector };
 			var file = File.Open(FilePath, FileMode.Open);
 			try {
 				_instance = (Session)binaryFormatter.Deserialize(file);

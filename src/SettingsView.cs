@@ -38,6 +38,7 @@ public class SettingsView : MonoBehaviour {
         QuitText.text = Strings.SETTINGS_QUIT_GAME;
         ResetTutorialText.text = Strings.SETTINGS_RESET_TUTORIAL;
         QuitButton.gameObject.SetActive(_props.ShouldShowQuitButton);
+        QuitText.gameObject.SetActive(_props.ShouldShowQuitButton);
         ResetTutorialButton.gameObject.SetActive(false);
         ResetTutorialText.gameObject.SetActive(false);
         Sync();

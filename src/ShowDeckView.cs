@@ -54,7 +54,8 @@ public class ShowDeckView : MonoBehaviour {
 
     /// <summary>
     /// Lays out a view of each of the hero's cards. The cards keep their own views (the one in
-    /// play among them), and cards of the same name are numbered so each can be tapped by name.
+    /// play among them); each is named with a number after its title, so it can be tapped by name
+    /// apart from the cards on the table.
     /// </summary>
     public void Bind() {
         Dictionary<string, int> nameCounts = new Dictionary<string, int>();
@@ -67,10 +68,8 @@ public class ShowDeckView : MonoBehaviour {
             card.transform.localPosition = new Vector3((_cards.Count % CARDS_PER_ROW - 1) * CARD_SPACING, -(_cards.Count / CARDS_PER_ROW) * CARD_SPACING, 0f);
             int count;
             nameCounts.TryGetValue(card.gameObject.name, out count);
-            nameCounts[card.gameObject.name] = count + 1;
-            if (count > 0) {
-                card.gameObject.name += " " + (count + 1);
-            }
+            nameCounts[card.gameObject.name] = ++count;
+            card.gameObject.name += " " + count;
             card.Clicked += Card_Clicked;
             _cards.Add(card);
         }

@@ -5,11 +5,11 @@ using UnityEngine.UI;
 /// A bar for a bounded value such as experience: its fill and "current/max".
 /// </summary>
 public class StatBar : MonoBehaviour {
-    public Text Value;
+    public Text Progress;
     public Image Fill;
 
     public void Show(int current, int max) {
-        Value.text = string.Format(Strings.FORMATTED_STAT, current, max);
+        Progress.text = string.Format(Strings.FORMATTED_STAT, current, max);
         Fill.transform.localScale = new Vector3(max > 0 ? (float)current / max : 0f, 1f, 1f);
     }
 }

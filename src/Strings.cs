@@ -5,7 +5,7 @@ using UnityEngine;
 /// Holds the game's display strings as public static fields, and also supplies the code that
 /// rewrites them in place at startup. The field name is the lookup key for the localization table,
 /// for StringById and for the NOSUB skip in Render. Renaming a field therefore breaks those lookups
-/// without any compile error. Most fields are readonly, but reflection's SetValue still overwrites
+/// without any compile error. Most fields are readonly, but SetStaticField still overwrites
 /// them at runtime.
 /// </summary>
 public class Strings {
@@ -1374,10 +1374,10 @@ public class Strings {
                         case SystemLanguage.ChineseTraditional:
                             // Traditional Chinese reads column 3 and Simplified Chinese reads
                             // column 2, following the index constants above.
-                            espa.GetField(name).SetValue(null, words[INDEX_TRADITIONAL_CHINESE]);
+                            SetStaticField(espa.GetField(name), words[INDEX_TRADITIONAL_CHINESE]);
                             break;
                         case SystemLanguage.ChineseSimplified:
-                            espa.GetField(name).SetValue(null, words[INDEX_SIMPLIFIED_CHINESE]);
+                            SetStaticField(espa.GetField(name), words[INDEX_SIMPLIFIED_CHINESE]);
                             break;
 
                         default:
@@ -1459,6 +1459,20 @@ public class Strings {
         return null;
     }
 
+    /// <summary>
+    /// Writes a static field, readonly ones included: FieldInfo.SetValue refuses readonly statics on
+    /// this runtime, a store emitted directly does not.
+    /// </summary>
+    static void SetStaticField(System.Reflection.FieldInfo field, object value) {
+        var writer = new System.Reflection.Emit.DynamicMethod("Set" + field.Name, null, new[] { typeof(object) }, typeof(Strings).Module, true);
+        var il = writer.GetILGenerator();
+        il.Emit(System.Reflection.Emit.OpCodes.Ldarg_0);
+        il.Emit(System.Reflection.Emit.OpCodes.Castclass, field.FieldType);
+        il.Emit(System.Reflection.Emit.OpCodes.Stsfld, field);
+        il.Emit(System.Reflection.Emit.OpCodes.Ret);
+        writer.Invoke(null, new[] { value });
+    }
+
     /*
     Process each string, adding colors and markup to things that you want to stand out
     */
@@ -1519,9 +1533,9 @@ public class Strings {
             // closed with the same MUX. A swipe colour tag therefore has to be closable by MUX.
             text2 = text2.Replace("Swipe Left", Colors.REJECT_TAG + "Swipe Left" + Colors.MUX);
             text2 = text2.Replace("Swipe Right", Colors.APPROVE_TAG + "Swipe Right" + Colors.MUX);
-            // This writes back through reflection, which works even on readonly static fields.
+            // This writes back through SetStaticField, which works even on readonly static fields.
             // Later reads in the same run see the marked-up text.
-            field.SetValue(null, text2);
+            SetStaticField(field, text2);
         }
     }
 }

@@ -24,6 +24,7 @@ public class TooltipView : MonoBehaviour, IPointerClickHandler {
 
     public static TooltipView ShowSimple(string sprite, string title, string info) {
         TooltipView view = Prefab<TooltipView>.CreatePrefab(Sprites.PREFAB_UI_PATH);
+        view.gameObject.name = typeof(TooltipView).Name;
         view.Title.text = title;
         view.Info.text = info;
         view.Icon.sprite = Resources.Load<Sprite>(sprite);

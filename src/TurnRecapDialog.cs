@@ -45,5 +45,7 @@ public class TurnRecapDialog : MonoBehaviour {
         row.Parent(Rows);
         row.transform.localPosition = new Vector3(0f, -index * row.Height, 0f);
         row.MarkAsPlayed(wasPlayed);
+        // The arrow's direction in words: right for a played card, left for a skipped one.
+        row.ExtraInfo.text = wasPlayed ? "->" : "<-";
     }
 }

@@ -4,14 +4,16 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The menu's unlocks: the daily challenge's standing and, hero by hero, the card bundles, each
-/// opened on a ShopFolio to unlock with gems.
+/// The menu's unlocks: the daily challenge (free to unlock early) and, hero by hero, the card
+/// bundles, each opened on a ShopFolio to unlock with gems.
 /// </summary>
 public class UnlockablesDialog : MonoBehaviour {
     public Shade Shade;
     public Text Title;
     public Text DailyChallengeHeader;
     public Text DailyChallengeDescription;
+    public Button UnlockDailyButton;
+    public Text UnlockDailyText;
     public Button PreviousHeroButton;
     public Button NextHeroButton;
     public Text HeroName;
@@ -28,21 +30,35 @@ public class UnlockablesDialog : MonoBehaviour {
 
         Title.text = Strings.UNLOCKS_TITLE;
         DailyChallengeHeader.text = Strings.UNLOCK_DAILY_CHALLENGE_HEADER;
-        bool isDailyUnlocked = PersistentData.Instance.ForceUnlockDailyChallenge
-            || PersistentData.Instance.HeroIdToDifficultyMap.Values.Any(difficulty => difficulty >= 0);
-        DailyChallengeDescription.text = isDailyUnlocked
-            ? Strings.SPECIAL_UNLOCK_TUTORIAL_TITLE + " " + Strings.SPECIAL_UNLOCK_DAILY_CHALLENGE_TEXT
-            : Strings.UNLOCK_DAILY_CHALLENGE_DESCRIPTION;
+        UnlockDailyText.text = Strings.UNLOCK_DAILY_CHALLENGE_BUTTON_TEXT;
+        SyncDailyChallenge();
 
         _heroes = (HeroClass[])Enum.GetValues(typeof(HeroClass));
         ShowHero(0);
 
         PreviousHeroButton.onClick.AddListener(() => ShowHero(_heroIndex - 1));
         NextHeroButton.onClick.AddListener(() => ShowHero(_heroIndex + 1));
+        // The description offers this unlock to anyone who has not won yet, at no cost.
+        UnlockDailyButton.onClick.AddListener(() => {
+            FMODUnity.RuntimeManager.PlayOneShot(Sounds.LEVEL_UP);
+            PersistentData.Instance.ForceUnlockDailyChallenge = true;
+            PersistentData.Instance.Save();
+            SyncDailyChallenge();
+        });
         CloseButton.onClick.AddListener(() => {
             FMODUnity.RuntimeManager.PlayOneShot(Sounds.BUTTON_CLICK);
             Destroy(gameObject);
         });
+    }
+
+    private void SyncDailyChallenge() {
+        bool isDailyUnlocked = PersistentData.Instance.ForceUnlockDailyChallenge
+            || PersistentData.Instance.HeroIdToDifficultyMap.Values.Any(difficulty => difficulty >= 0);
+        DailyChallengeDescription.text = isDailyUnlocked
+            ? Strings.SPECIAL_UNLOCK_TUTORIAL_TITLE + " " + Strings.SPECIAL_UNLOCK_DAILY_CHALLENGE_TEXT
+            : Strings.UNLOCK_DAILY_CHALLENGE_DESCRIPTION;
+        UnlockDailyButton.gameObject.SetActive(!isDailyUnlocked);
+        UnlockDailyText.gameObject.SetActive(!isDailyUnlocked);
     }
 
     private void ShowHero(int index) {

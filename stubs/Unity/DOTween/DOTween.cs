@@ -15,12 +15,12 @@ namespace DG.Tweening
     {
         static readonly List<Tween> tweens = new List<Tween>();
 
-        // Driven by the engine's frame (after Update); idle only when no finite tween is pending.
+        // Driven by the engine's frame (after Update); idle only when no finite tween is pending (a tween that keeps restarting itself from its OnComplete counts as endless).
         static DOTween()
         {
             Engine.FrameHooks.Add(() => Tick(Time.deltaTime));
             Engine.ResetHooks.Add(tweens.Clear);
-            Engine.BusyChecks.Add(() => tweens.Exists(t => t.active && !t.inSequence && t.loops >= 0));
+            Engine.BusyChecks.Add(() => tweens.Exists(t => t.active && !t.inSequence && t.loops >= 0 && t.restarts < 2));
         }
 
         public static LogBehaviour logBehaviour = LogBehaviour.ErrorsOnly;
@@ -57,12 +57,20 @@ namespace DG.Tweening
             return n;
         }
 
-        internal static void Add(Tween t) { tweens.Add(t); }
+        internal static Tween completing;
+
+        internal static void Add(Tween t)
+        {
+            if (completing != null && t.target != null && Equals(completing.target, t.target)) t.restarts = completing.restarts + 1;
+            tweens.Add(t);
+        }
 
         internal static void Tick(float dt)
         {
             foreach (var t in tweens.ToArray()) {
-                if (t.active && !t.inSequence) t.Update(dt);
+                if (!t.active || t.inSequence) continue;
+                // As in safe mode, a tween that throws is dropped and the others go on.
+                try { t.Update(dt); } catch (System.Exception e) { t.active = false; Debug.LogException(e); }
             }
             tweens.RemoveAll(t => !t.active || t.inSequence);
         }

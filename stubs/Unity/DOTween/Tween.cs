@@ -10,6 +10,8 @@ namespace DG.Tweening
         internal object target;
         internal float delay, elapsedDelay, position;
         internal int loops = 1, loopIndex = -1;
+        /// <summary>How many times this target's tween was restarted from its own OnComplete (a hand-made endless loop).</summary>
+        internal int restarts;
         internal LoopType loopType = LoopType.Restart;
         internal Ease ease = Ease.OutQuad;
         internal bool isRelative, active = true, started, isComplete, inSequence;
@@ -69,7 +71,10 @@ namespace DG.Tweening
             onUpdate?.Invoke();
             if (done && !isComplete) {
                 isComplete = true;
+                var outer = DOTween.completing;
+                DOTween.completing = this;
                 onComplete?.Invoke();
+                DOTween.completing = outer;
                 if (!inSequence) this.Kill();
             } else if (!done) {
                 isComplete = false;

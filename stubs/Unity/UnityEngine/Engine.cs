@@ -238,6 +238,9 @@ namespace UnityEngine {
             foreach (RequireComponent rc in type.GetCustomAttributes(typeof(RequireComponent), true))
                 foreach (var t in new[] { rc.m_Type0, rc.m_Type1, rc.m_Type2 })
                     if (t != null && go.GetComponent(t) == null) AddComponent(go, t);
+            if (type.Assembly != typeof(Object).Assembly)
+                foreach (var t in CodeScan.SelfComponents(type))
+                    if (go.GetComponent(t) == null) AddComponent(go, t);
             var c = (Component)Activator.CreateInstance(type, true);
             c.gameObjectValue = go;
             go.components.Add(c);
@@ -272,24 +275,40 @@ namespace UnityEngine {
             !f.IsStatic && !f.IsInitOnly && !f.IsLiteral && !f.IsDefined(typeof(NonSerializedAttribute))
             && (f.IsPublic || f.IsDefined(typeof(SerializeField)));
 
-        // A prefab's wiring: each null serialized reference gets a child object named after the field.
+        // A prefab's wiring: each null serialized reference that the code never assigns gets a child object named
+        // after the field; the null elements of arrays of references are wired alike (an unsized array gets ArrayLength).
+        const int ArrayLength = 6;
         static void Wire(Component c) {
             if (wiringChain.Count >= 6) return;
             wiringChain.Add(c.GetType());
             try {
                 for (var t = c.GetType(); t != null && t.Assembly != typeof(Object).Assembly; t = t.BaseType)
                     foreach (var f in t.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly)) {
-                        if (!IsSerialized(f) || f.GetValue(c) != null) continue;
+                        if (!IsSerialized(f)) continue;
                         var ft = f.FieldType;
-                        if (ft.IsArray) f.SetValue(c, Array.CreateInstance(ft.GetElementType(), 0));
+                        var value = f.GetValue(c);
+                        if (ft.IsArray) {
+                            var et = ft.GetElementType();
+                            bool wired = Wireable(et) && !CodeScan.AssignedByCode(f);
+                            var array = (Array)value ?? Array.CreateInstance(et, wired ? ArrayLength : 0);
+                            for (int i = 0; wired && i < array.Length; i++)
+                                if (array.GetValue(i) == null) array.SetValue(WireChild(c, f, et, f.Name + i), i);
+                            f.SetValue(c, array);
+                        } else if (value != null) continue;
                         else if (ft.IsGenericType && ft.GetGenericTypeDefinition() == typeof(List<>)) f.SetValue(c, Activator.CreateInstance(ft));
-                        else if (ft == typeof(GameObject)) f.SetValue(c, NewChild(c.gameObjectValue, f.Name));
-                        else if (typeof(Component).IsAssignableFrom(ft) && !ft.IsAbstract && !ft.ContainsGenericParameters && !wiringChain.Contains(ft)) {
-                            var child = NewChild(c.gameObjectValue, f.Name);
-                            f.SetValue(c, AddComponent(child, ft));
-                        }
+                        else if (Wireable(ft) && !CodeScan.AssignedByCode(f)) f.SetValue(c, WireChild(c, f, ft, f.Name));
                     }
             } finally { wiringChain.RemoveAt(wiringChain.Count - 1); }
+        }
+
+        static bool Wireable(Type t) =>
+            t == typeof(GameObject) || (typeof(Component).IsAssignableFrom(t) && !t.IsAbstract && !t.ContainsGenericParameters && !wiringChain.Contains(t));
+
+        static Object WireChild(Component owner, FieldInfo f, Type type, string name) {
+            var child = NewChild(owner.gameObjectValue, name);
+            foreach (var extra in CodeScan.FieldComponents(f)) if (child.GetComponent(extra) == null) AddComponent(child, extra);
+            if (type == typeof(GameObject)) return child;
+            return child.GetComponent(type) ?? AddComponent(child, type);
         }
 
         static GameObject NewChild(GameObject parent, string name) {

@@ -2,7 +2,7 @@
 using System;
 
 namespace UnityEngine {
-    public struct Vector2 : IEquatable<Vector2> {
+    [Serializable] public struct Vector2 : IEquatable<Vector2> {
         public float x, y;
         public Vector2(float x, float y) { this.x = x; this.y = y; }
         public static Vector2 zero => new Vector2(0, 0);
@@ -32,7 +32,7 @@ namespace UnityEngine {
         public override string ToString() => $"({x:F1}, {y:F1})";
     }
 
-    public struct Vector3 : IEquatable<Vector3> {
+    [Serializable] public struct Vector3 : IEquatable<Vector3> {
         public float x, y, z;
         public Vector3(float x, float y, float z) { this.x = x; this.y = y; this.z = z; }
         public Vector3(float x, float y) : this(x, y, 0) { }
@@ -71,7 +71,7 @@ namespace UnityEngine {
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1})";
     }
 
-    public struct Quaternion : IEquatable<Quaternion> {
+    [Serializable] public struct Quaternion : IEquatable<Quaternion> {
         public float x, y, z, w;
         public Quaternion(float x, float y, float z, float w) { this.x = x; this.y = y; this.z = z; this.w = w; }
         public static Quaternion identity => new Quaternion(0, 0, 0, 1);
@@ -122,7 +122,7 @@ namespace UnityEngine {
         public override string ToString() => $"({x:F1}, {y:F1}, {z:F1}, {w:F1})";
     }
 
-    public struct Color : IEquatable<Color> {
+    [Serializable] public struct Color : IEquatable<Color> {
         public float r, g, b, a;
         public Color(float r, float g, float b, float a) { this.r = r; this.g = g; this.b = b; this.a = a; }
         public Color(float r, float g, float b) : this(r, g, b, 1f) { }
