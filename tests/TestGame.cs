@@ -15,19 +15,10 @@ public static class TestGame {
         Environment.SetEnvironmentVariable("GAME_DATA_PATH", dataFolder);
         Environment.SetEnvironmentVariable("SCOREBOARD_URL", "http://127.0.0.1:9/");
         Engine.Log = null;
-        foreach (var type in typeof(Session).Assembly.GetTypes().Where(t => !t.IsGenericType && IsSingleton(t))) {
+        foreach (var type in typeof(Session).Assembly.GetTypes().Where(t => !t.IsGenericType && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)) {
             typeof(Singleton<>).MakeGenericType(type).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
         GamePlayer.Start();
-    }
-
-    private static bool IsSingleton(Type type) {
-        for (var t = type.BaseType; t != null; t = t.BaseType) {
-            if (t.IsGenericType && t.GetGenericTypeDefinition() == typeof(Singleton<>)) {
-                return true;
-            }
-        }
-        return false;
     }
 
     public static void Tap(string name) {
@@ -36,5 +27,23 @@ public static class TestGame {
 
     public static void Swipe(string name, bool right) {
         Assert.True(GamePlayer.Swipe(name, right), "no active object named " + name + "\n" + GamePlayer.Screen());
+    }
+
+    /// <summary>
+    /// From the menu to a new journey with that hero, through the intro story, up to the biome
+    /// choice; the tutorial is marked done first unless asked for.
+    /// </summary>
+    public static void StartJourney(string heroClass = "warrior", bool tutorial = false, string dataFolder = null) {
+        Start(dataFolder);
+        if (!tutorial) {
+            PersistentData.Instance.IsTutorialFinished = true;
+            PersistentData.Instance.Save();
+        }
+        while (Engine.Find(heroClass) == null) {
+            Tap("StartButton");
+        }
+        Tap(heroClass);
+        Tap("ConfirmButton");
+        Tap("ContinueButton");
     }
 }
