@@ -12,8 +12,10 @@ public class UserProfileCache {
     }
 
     public IUserProfile GetProfile(string userId) {
-        IUserProfile profile;
-        _profiles.TryGetValue(userId, out profile);
+        IUserProfile profile = null;
+        if (userId != null) {
+            _profiles.TryGetValue(userId, out profile);
+        }
         return profile;
     }
 }

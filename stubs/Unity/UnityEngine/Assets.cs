@@ -32,6 +32,8 @@ namespace UnityEngine {
                 if (type == typeof(Object) && game == null) return null;
                 var prefab = Engine.NewAsset(leaf);
                 if (game != null) prefab.AddComponent(game);
+                foreach (var asm in GameAssemblies())
+                    foreach (var t in CodeScan.PrefabComponents(asm, leaf)) if (prefab.GetComponent(t) == null) prefab.AddComponent(t);
                 return type == typeof(GameObject) || type == typeof(Object) ? prefab : (Object)prefab.GetComponent(type);
             }
             if (type.IsAbstract || type.GetConstructor(Type.EmptyTypes) == null) return null;
@@ -49,11 +51,16 @@ namespace UnityEngine {
             return null;
         }
 
+        /// The loaded assemblies built against this one (the game's).
+        static IEnumerable<Assembly> GameAssemblies() {
+            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies())
+                if (!asm.IsDynamic && Array.Exists(asm.GetReferencedAssemblies(), a => a.Name == typeof(Object).Assembly.GetName().Name)) yield return asm;
+        }
+
         /// The game's MonoBehaviour named like the prefab, in any loaded assembly other than this one.
         static Type GameType(string name) {
             if (gameTypes.TryGetValue(name, out var found)) return found;
-            foreach (var asm in AppDomain.CurrentDomain.GetAssemblies()) {
-                if (asm == typeof(Object).Assembly || asm.IsDynamic || asm.FullName.StartsWith("System") || asm.FullName.StartsWith("Microsoft")) continue;
+            foreach (var asm in GameAssemblies()) {
                 Type[] types;
                 try { types = asm.GetTypes(); } catch (ReflectionTypeLoadException e) { types = e.Types; }
                 foreach (var t in types)

@@ -13,6 +13,7 @@ namespace UnityEngine {
             public readonly Dictionary<(Module, int), List<Type>> FieldComponents = new Dictionary<(Module, int), List<Type>>();
             public readonly Dictionary<(Module, int), List<Type>> FieldAdded = new Dictionary<(Module, int), List<Type>>();
             public readonly Dictionary<Type, List<Type>> SelfComponents = new Dictionary<Type, List<Type>>();
+            public readonly Dictionary<string, List<Type>> PrefabComponents = new Dictionary<string, List<Type>>();
         }
         static readonly Dictionary<short, OpCode> ops = new Dictionary<short, OpCode>();
         static readonly Dictionary<Assembly, Facts> facts = new Dictionary<Assembly, Facts>();
@@ -36,6 +37,10 @@ namespace UnityEngine {
             if (!r.FieldComponents.TryGetValue(key, out var l)) return none;
             return r.FieldAdded.TryGetValue(key, out var added) ? l.FindAll(t => !added.Contains(t)) : l;
         }
+
+        /// Components that the code takes from an object it made from the prefab of that name (a name given as a string).
+        public static List<Type> PrefabComponents(Assembly asm, string name) =>
+            Of(asm).PrefabComponents.TryGetValue(name, out var l) ? l : none;
 
         /// Built-in components that the type's code (and its bases') takes from its own object.
         public static List<Type> SelfComponents(Type type) {
@@ -61,12 +66,23 @@ namespace UnityEngine {
                 object operand = null;
                 if (op == OpCodes.Stfld || op == OpCodes.Ldfld) operand = Resolve(() => m.Module.ResolveField(token, Generic(m.DeclaringType), Generic(m)));
                 else if (op == OpCodes.Call || op == OpCodes.Callvirt) operand = Resolve(() => m.Module.ResolveMethod(token, Generic(m.DeclaringType), Generic(m)));
+                else if (op == OpCodes.Ldstr) operand = Resolve(() => m.Module.ResolveString(token));
+                else if (Local(op, token, "ldloc") >= 0 || Local(op, token, "stloc") >= 0) operand = token;
                 if (op == OpCodes.Stfld && operand is FieldInfo sf) r.Assigned.Add((sf.Module, sf.MetadataToken));
                 code.Add((op, operand));
             }
+            // Locals holding an object made from a prefab named by a string: the string, the call that makes it, the store.
+            var prefabLocals = new Dictionary<int, string>();
+            string named = null, made = null;
+            for (int i = 0; i < code.Count; i++) {
+                // The name is the first string of the call's arguments (the folder may follow it).
+                if (code[i].operand is string str) named = named ?? str;
+                else if (code[i].operand is MethodInfo maker) { made = maker.ReturnType == typeof(GameObject) ? named : null; named = null; }
+                else if (Local(code[i].op, code[i].operand as int? ?? 0, "stloc") is int st && st >= 0) { if (made != null) prefabLocals[st] = made; else prefabLocals.Remove(st); made = named = null; }
+            }
             for (int i = 1; i < code.Count; i++) {
                 if (!(code[i].operand is MethodInfo callee) || !callee.IsGenericMethod || callee.DeclaringType.Assembly != typeof(Object).Assembly) continue;
-                bool get = callee.Name == "GetComponent", add = callee.Name == "AddComponent";
+                bool get = callee.Name == "GetComponent" || callee.Name == "GetComponentInChildren", add = callee.Name == "AddComponent";
                 if (!get && !add) continue;
                 var c = callee.GetGenericArguments()[0];
                 // The object: the instruction before, or the one before "get_gameObject".
@@ -80,6 +96,7 @@ namespace UnityEngine {
                     || code[i + 1].op == OpCodes.Brfalse || code[i + 1].op == OpCodes.Brfalse_S
                     || (code[i + 1].operand is MethodInfo n && (n.Name.StartsWith("Destroy") || n.Name.StartsWith("op_"))))) continue;
                 if (source.operand is FieldInfo f && f.Name != "<>4__this") Add(r.FieldComponents, (f.Module, f.MetadataToken), c);
+                else if (Local(source.op, source.operand as int? ?? 0, "ldloc") is int ld && ld >= 0 && prefabLocals.TryGetValue(ld, out var prefab)) Add(r.PrefabComponents, prefab, c);
                 else if (IsSelf(m, source) && c.Assembly == typeof(Object).Assembly) Add(r.SelfComponents, Owner(m.DeclaringType), c);
             }
         }
@@ -100,6 +117,13 @@ namespace UnityEngine {
             return t;
         }
 
+        /// The local's index for ldloc/stloc (kind), or -1.
+        static int Local(OpCode op, int operand, string kind) {
+            if (!op.Name.StartsWith(kind) || op.Name.StartsWith(kind + "a")) return -1;
+            var suffix = op.Name.Substring(kind.Length);
+            return suffix.Length == 2 && char.IsDigit(suffix[1]) ? suffix[1] - '0' : operand;
+        }
+
         static Type[] Generic(Type t) => t != null && t.IsGenericType ? t.GetGenericArguments() : null;
         static Type[] Generic(MethodInfo m) => m.IsGenericMethod ? m.GetGenericArguments() : null;
         static object Resolve(Func<object> f) { try { return f(); } catch (Exception) { return null; } }
@@ -115,8 +139,9 @@ namespace UnityEngine {
                 int token = 0;
                 switch (op.OperandType) {
                     case OperandType.InlineNone: break;
-                    case OperandType.ShortInlineBrTarget: case OperandType.ShortInlineI: case OperandType.ShortInlineVar: i += 1; break;
-                    case OperandType.InlineVar: i += 2; break;
+                    case OperandType.ShortInlineVar: token = il[i]; i += 1; break;
+                    case OperandType.ShortInlineBrTarget: case OperandType.ShortInlineI: i += 1; break;
+                    case OperandType.InlineVar: token = BitConverter.ToUInt16(il, i); i += 2; break;
                     case OperandType.InlineI8: case OperandType.InlineR: i += 8; break;
                     case OperandType.InlineSwitch: i += 4 + 4 * BitConverter.ToInt32(il, i); break;
                     default: token = BitConverter.ToInt32(il, i); i += 4; break;
