@@ -3,7 +3,7 @@ using UnityEngine.UI;
 
 /// <summary>
 /// Badge showing a demon mode level: 0 means no demon mode (dimmed, no text), 1 to 5 are the
-/// difficulty levels 0 to 4 with their score multiplier.
+/// difficulty levels 0 to 4 with their score multiplier; a class past the last level shows the last.
 /// </summary>
 public class DemonBadge : MonoBehaviour {
     public Image Badge;
@@ -16,6 +16,7 @@ public class DemonBadge : MonoBehaviour {
     }
 
     public void SyncWithLevel(int level) {
+        level = Mathf.Min(level, DemonModeDifficultyManager.MULTIPLIERS.Length);
         Badge.color = level > 0 ? Color.white : new Color(0f, 0f, 0f, 0.4f);
         DemonLevel.text = level > 0
             ? Strings.TUTORIAL_DEMON_PARTY_NOSUB + " " + level + ": " + string.Format(Strings.SCORE_MULTIPLIER, DemonModeDifficultyManager.MULTIPLIERS[level - 1])

@@ -35,7 +35,7 @@ namespace UnityEngine {
             foreach (var g in all) { g.destroyed = true; foreach (var c in g.components) c.destroyed = true; }
             roots.Clear(); coroutines.Clear(); pendingStart.Clear(); destroyQueue.Clear();
             pendingScene = null; activeScene = "";
-            Time.Reset(); Input.Reset(); Resources.Clear();
+            Time.Reset(); Input.Reset(); Resources.Clear(); Application.ClearListeners();
             EventSystem.current = null;
             foreach (var h in ResetHooks.ToArray()) h();
         }

@@ -129,6 +129,8 @@ namespace UnityEngine {
         public static StackTraceLogType GetStackTraceLogType(LogType logType) =>
             stackTraceTypes.TryGetValue(logType, out var t) ? t : StackTraceLogType.ScriptOnly;
 
+        internal static bool IsListened => logMessageReceived != null;
+        internal static void ClearListeners() => logMessageReceived = null;
         [ThreadStatic] static bool raising;
         internal static void Raise(string condition, string stackTrace, LogType type) {
             if (raising || logMessageReceived == null) return;
@@ -146,20 +148,21 @@ namespace UnityEngine {
     public static class Debug {
         public static bool isDebugBuild => true;
 
-        static void Write(LogType type, string message, string stackTrace) {
+        /// The trace is slow to take, so it is taken only for a listener.
+        static void Write(LogType type, string message, Func<string> stackTrace) {
             var prefix = type == LogType.Log ? "" : type + ": ";
             Engine.Log?.WriteLine(prefix + message);
-            Application.Raise(message, stackTrace, type);
+            if (Application.IsListened) Application.Raise(message, stackTrace(), type);
         }
-        static string Trace() => new System.Diagnostics.StackTrace(2, true).ToString();
+        static readonly Func<string> Trace = () => new System.Diagnostics.StackTrace(3, true).ToString();
 
-        public static void Log(object message) => Write(LogType.Log, message?.ToString() ?? "Null", Trace());
+        public static void Log(object message) => Write(LogType.Log, message?.ToString() ?? "Null", Trace);
         public static void Log(object message, Object context) => Log(message);
         public static void LogFormat(string format, params object[] args) => Log(string.Format(format, args));
-        public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString() ?? "Null", Trace());
+        public static void LogWarning(object message) => Write(LogType.Warning, message?.ToString() ?? "Null", Trace);
         public static void LogWarning(object message, Object context) => LogWarning(message);
         public static void LogWarningFormat(string format, params object[] args) => LogWarning(string.Format(format, args));
-        public static void LogError(object message) => Write(LogType.Error, message?.ToString() ?? "Null", Trace());
+        public static void LogError(object message) => Write(LogType.Error, message?.ToString() ?? "Null", Trace);
         public static void LogError(object message, Object context) => LogError(message);
         public static void LogErrorFormat(string format, params object[] args) => LogError(string.Format(format, args));
         public static void LogException(Exception exception) {
@@ -167,7 +170,7 @@ namespace UnityEngine {
             Application.Raise(exception.GetType().Name + ": " + exception.Message, exception.StackTrace ?? "", LogType.Exception);
         }
         public static void LogException(Exception exception, Object context) => LogException(exception);
-        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", Trace()); }
-        public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message?.ToString(), Trace()); }
+        public static void Assert(bool condition) { if (!condition) Write(LogType.Assert, "Assertion failed", Trace); }
+        public static void Assert(bool condition, object message) { if (!condition) Write(LogType.Assert, message?.ToString(), Trace); }
     }
 }
