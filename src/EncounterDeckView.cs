@@ -1,13 +1,11 @@
 using UnityEngine;
-using UnityEngine.UI;
 
 /// <summary>
-/// The floor's pile of encounters and how many are left in it; each encounter is drawn from above
-/// its top card.
+/// The floor's pile of encounters, face down; each encounter is drawn from above its top card,
+/// which is there while the pile holds any. How many are left is EncountersRemainingButton's to tell.
 /// </summary>
 public class EncounterDeckView : MonoBehaviour {
     public GameObject TopCard;
-    public Text EncountersLeft;
 
     private Deck<EncounterCard> _deck;
 
@@ -25,6 +23,6 @@ public class EncounterDeckView : MonoBehaviour {
     }
 
     void Sync() {
-        EncountersLeft.text = _deck.Cards.Count.ToString();
+        TopCard.SetActive(_deck.Cards.Count > 0);
     }
 }
