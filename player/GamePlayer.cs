@@ -75,7 +75,8 @@ public static class GamePlayer {
         app.LayerForeground.name = "layer_foreground";
         app.LayerClose.name = "layer_close";
         app.LayerModal.name = "layer_overlay";
-        foreach (var layer in new[] { app.LayerBackground, app.LayerForeground, app.LayerClose, app.LayerModal }) {
+        // The table's layers; the modal one stays out, as the defeat's table sweep must leave it.
+        foreach (var layer in new[] { app.LayerBackground, app.LayerForeground, app.LayerClose }) {
             layer.transform.SetParent(app.LayerRoot.transform, false);
         }
         app.DebugConsole.SetActive(false);
