@@ -62,6 +62,7 @@ public class BattleTests {
 
         Assert.False(App.IsBattleGoing);
         Assert.True(Hero.Hp.Current > 0);
+        Assert.NotNull(killScreen);
         Assert.Contains("Gained: +1 XP!", killScreen);
         Assert.Equal(1, Session.Instance.MonstersDefeated);
         Assert.Equal(1, Session.Instance.Xp.Current);
@@ -201,5 +202,8 @@ public class BattleTests {
         Assert.Contains("Title: DEFEAT!", screen);
         Assert.Contains("MainMenuButton", screen);
         Assert.False(Session.Instance.IsSaved);
+
+        TestGame.Tap("MainMenuButton");
+        Assert.NotNull(Engine.Find("StartButton"));
     }
 }
