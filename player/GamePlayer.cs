@@ -79,6 +79,7 @@ public static class GamePlayer {
         foreach (var layer in new[] { app.LayerBackground, app.LayerForeground, app.LayerClose }) {
             layer.transform.SetParent(app.LayerRoot.transform, false);
         }
+        app.SettingsButton.onClick.AddListener(app.ShowSettings);
         app.DebugConsole.SetActive(false);
         app.DebugConsole.AddComponent<TimelineLogProvider>();
         app.DebugConsole.AddComponent<DebugConsole>();

@@ -24,6 +24,12 @@ public class LoadGameTask : Task
       return;
     }
 
+    if (Session.Instance.IsDaily) {
+      foreach (DailyModifiers.DailyModifier mod in Session.Instance.DailyMods) {
+        mod.Apply();
+      }
+    }
+
     List<AbilityData> newCards = new List<AbilityData>();
     Session.Instance.Hero.Deck.Cards.ForEach(card => {
       newCards.Add(card.Copy());

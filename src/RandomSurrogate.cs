@@ -5,7 +5,8 @@ using System.Runtime.Serialization;
 
 /// <summary>
 /// Lets the save formatter keep a System.Random, which this runtime does not mark serializable: its
-/// generator's state fields are written out and set back on load.
+/// generator's state fields are written out and set back on load. Its Selector also holds the
+/// DailyModifierSurrogate.
 /// </summary>
 public class RandomSurrogate : ISerializationSurrogate {
     private const BindingFlags FIELDS = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic;
@@ -15,6 +16,7 @@ public class RandomSurrogate : ISerializationSurrogate {
         get {
             var selector = new SurrogateSelector();
             selector.AddSurrogate(typeof(Random), new StreamingContext(StreamingContextStates.All), new RandomSurrogate());
+            selector.AddSurrogate(typeof(DailyModifiers.DailyModifier), new StreamingContext(StreamingContextStates.All), new DailyModifierSurrogate());
             return selector;
         }
     }

@@ -73,7 +73,9 @@ public class SettingsView : MonoBehaviour {
 
         QuitButton.onClick.AddListener(() => {
             FMODUnity.RuntimeManager.PlayOneShot(Sounds.BUTTON_CLICK);
-            // The journey stays saved; dropping the pending tasks lets the menu load at once.
+            // Quitting abandons the journey (a daily run reports 0); dropping the pending tasks
+            // lets the menu load at once.
+            Session.Instance.Erase(true);
             Timeline.Instance.Reset();
             Timeline.Instance.QueueAction(new NavigateToSceneTask(Scenes.MAIN_MENU));
         });
