@@ -14,6 +14,7 @@ public class DailyTests {
     sealed class Server : IDisposable {
         static readonly HttpClient Http = new HttpClient();
         readonly Process process;
+        readonly string data;
         public readonly string Url;
 
         public Server() {
@@ -22,7 +23,7 @@ public class DailyTests {
             int port = ((IPEndPoint)probe.LocalEndpoint).Port;
             probe.Stop();
             Url = "http://127.0.0.1:" + port + "/";
-            var data = Path.Combine(Path.GetTempPath(), "scoreboard-test-" + Guid.NewGuid() + ".json");
+            data = Path.Combine(Path.GetTempPath(), "scoreboard-test-" + Guid.NewGuid() + ".json");
             var start = new ProcessStartInfo("dotnet") { RedirectStandardOutput = true };
             foreach (var arg in new[] { Path.Combine(AppContext.BaseDirectory, "Scoreboard.dll"), "--port", port.ToString(), "--data", data }) {
                 start.ArgumentList.Add(arg);
@@ -31,18 +32,19 @@ public class DailyTests {
             process.StandardOutput.ReadLine();
         }
 
-        public string Board() {
-            return Http.GetStringAsync(Url + "dailyScores?date=" + DailyChallengeUtil.GetDailySeed() + "&UserId=" + PersistentData.Instance.UserId).Result;
+        public string Board(int date = 0) {
+            return Http.GetStringAsync(Url + "dailyScores?date=" + (date > 0 ? date : DailyChallengeUtil.GetDailySeed()) + "&UserId=" + PersistentData.Instance.UserId).Result;
         }
 
-        public void Post(string userId, string userName, int score) {
-            var json = "{\"Path\":{\"Build\":\"100\",\"Date\":" + DailyChallengeUtil.GetDailySeed() + ",\"UserId\":\"" + userId + "\"},\"Data\":{\"Score\":" + score + ",\"UserName\":\"" + userName + "\"}}";
+        public void Post(string userId, string userName, int score, int date = 0) {
+            var json = "{\"Path\":{\"Build\":\"100\",\"Date\":" + (date > 0 ? date : DailyChallengeUtil.GetDailySeed()) + ",\"UserId\":\"" + userId + "\"},\"Data\":{\"Score\":" + score + ",\"UserName\":\"" + userName + "\"}}";
             Http.PostAsync(Url + "dailyScore", new StringContent(json, Encoding.UTF8, "application/json")).Result.EnsureSuccessStatusCode();
         }
 
         public void Dispose() {
             process.Kill();
             process.WaitForExit();
+            File.Delete(data);
         }
     }
 
@@ -70,15 +72,15 @@ public class DailyTests {
             OpenDailyDialog(server.Url);
             var manager = DailyChallengeManager.Instance;
             var dialog = UnityEngine.Object.FindObjectOfType<ConfirmDailyDialog>();
-            var screen = GamePlayer.Screen();
+            var screen = GamePlayer.Screen().Replace("\r", "");
             Assert.Contains("Name: " + HeroFactory.CreateHero(DailyChallengeUtil.GetDailyHeroClass()).GetAlternateName(manager.AltHeroIndex), screen);
-            Assert.Contains("Username: Alice", screen);
-            Assert.Contains("Score: 42", screen);
+            Assert.Contains("Username: Alice\nScore: 42", screen);
             Assert.Contains("remaining", screen);
             Assert.Equal(manager.Mods.Select(mod => mod.IconName.Split('/').Last()), dialog.DailyModIcons.Take(3).Select(icon => icon.sprite.name));
 
             TestGame.Tap("ConfirmButton");
             Assert.True(Session.Instance.IsDaily);
+            Assert.Equal(DailyChallengeUtil.GetDailySeed(), Session.Instance.DailySeed);
             Assert.Equal(manager.Difficulty, Session.Instance.DifficultyLevel);
             TestGame.Tap("DailyModIconOverlay(Clone)");
             screen = GamePlayer.Screen();
@@ -93,9 +95,119 @@ public class DailyTests {
             Assert.Contains("\"Score\":0,\"UserName\":\"Player\",\"IsYou\":true", server.Board());
             TestGame.Tap("StartButton");
             TestGame.Tap("DailyChallenge");
-            screen = GamePlayer.Screen();
-            Assert.Contains("Username: Alice\nScore: 42", screen.Replace("\r", ""));
-            Assert.Contains("Username: Player\nScore: 0", screen.Replace("\r", ""));
+            screen = GamePlayer.Screen().Replace("\r", "");
+            Assert.Contains("Rank: 1\nUsername: Alice\nScore: 42", screen);
+            Assert.Contains("Rank: 2\nUsername: Player\nScore: 0", screen);
+        }
+    }
+
+    [Fact]
+    public void WithTheServerStoppedTheDialogOpensAndTheUnsentScoreIsSentAtTheNextStart() {
+        OpenDailyDialog();
+        Assert.True(UnityEngine.Object.FindObjectOfType<ConfirmDailyDialog>().NoScoresText.activeSelf);
+        TestGame.Tap("ConfirmButton");
+        TestGame.Tap("ContinueButton");
+        TestGame.Tap("SettingsButton");
+        TestGame.Tap("QuitButton");
+        Assert.False(PersistentData.Instance.LastDailyScore.Reported);
+        PersistentData.Instance.Save();
+
+        using (var server = new Server()) {
+            TestGame.Start(Application.persistentDataPath);
+            Environment.SetEnvironmentVariable("SCOREBOARD_URL", server.Url);
+            GamePlayer.Start();
+            Assert.True(PersistentData.Instance.LastDailyScore.Reported);
+            Assert.Contains("\"Score\":0,\"UserName\":\"Player\",\"IsYou\":true", server.Board());
+        }
+    }
+
+    [Theory]
+    [InlineData(20240229)]
+    [InlineData(20251231)]
+    public void ADaysSeedFixesItsHeroModifiersAndDifficulty(int seed) {
+        var day = new DailyChallengeManager();
+        day.Refresh(seed);
+        var again = new DailyChallengeManager();
+        again.Refresh(seed);
+        Assert.Equal(day.Mods.Select(mod => mod.Id), again.Mods.Select(mod => mod.Id));
+        Assert.Equal(day.Difficulty, again.Difficulty);
+        Assert.InRange(day.Difficulty, -1, 4);
+        Assert.Contains(day.Mods[0].Id, DailyModifiers.RadicalMods.Select(mod => mod.Id));
+        Assert.Contains(day.Mods[1].Id, DailyModifiers.VanillaMods.Select(mod => mod.Id));
+        Assert.Contains(day.Mods[2].Id, DailyModifiers.VanillaMods.Select(mod => mod.Id));
+        Assert.NotEqual(day.Mods[1].Id, day.Mods[2].Id);
+
+        // Each block of five days (counted in OA days) gives every hero once.
+        var date = DateTime.ParseExact(seed.ToString(), "yyyyMMdd", null);
+        date = date.AddDays(5 - (int)date.ToOADate() % 5);
+        var heroes = Enumerable.Range(0, 5).Select(i => DailyChallengeUtil.GetDailyHeroClass(int.Parse(date.AddDays(i).ToString("yyyyMMdd"))));
+        Assert.Equal(Enum.GetValues(typeof(HeroClass)).Length, heroes.Distinct().Count());
+    }
+
+    [Fact]
+    public void ADailyRunKeepsItsModifiersWhenContinued() {
+        OpenDailyDialog(mods: new[] { "DAILY_DRAFT", "DAILY_WEALTHY", "DAILY_CHARISMATIC" });
+        TestGame.Tap("ConfirmButton");
+        Assert.Empty(Session.Instance.Hero.Deck.Cards);
+        Assert.Equal(20, Session.Instance.Gold);
+        Assert.Equal(0, Stats.ShopGoldCostForCardLevel(2));
+        TestGame.Tap("ContinueButton");
+        TestGame.Swipe("@compass", true);
+        Assert.True(Session.Instance.Encounters.Cards.TakeWhile(card => card is LevelUpRewardEncounter).Count() >= 9);
+        Session.Instance.Gold = 5;
+        Session.Instance.Save();
+
+        TestGame.Start(Application.persistentDataPath);
+        TestGame.Tap("StartButton");
+        TestGame.Tap("ContinueButton");
+        Assert.True(Session.Instance.IsDaily);
+        Assert.Equal(new[] { "DAILY_DRAFT", "DAILY_WEALTHY", "DAILY_CHARISMATIC" }, Session.Instance.DailyMods.Select(mod => mod.Id));
+        Assert.Equal(5, Session.Instance.Gold);
+        Assert.Equal(0, Stats.ShopGoldCostForCardLevel(2));
+        Assert.Contains("DailyModIconOverlay(Clone)", GamePlayer.Screen());
+    }
+
+    [Fact]
+    public void ADailyBattleStartsWithRoadRageOnBothSides() {
+        OpenDailyDialog(mods: new[] { "DAILY_CONFUSED", "DAILY_ROAD_RAGE", "DAILY_WEALTHY" });
+        TestGame.Tap("ConfirmButton");
+        Session.Instance.Encounters.InsertCard(1, new MonsterEncounter { MonsterName = "salamandrah", MonsterLevel = 0 });
+        TestGame.Tap("ContinueButton");
+        TestGame.Swipe("@compass", true);
+        TestGame.Swipe("EncounterCard", true);
+        Assert.Contains(BattleApp.Instance.CurrentPlayer.EffectsRef, effect => effect is BeserkBuff);
+        Assert.Contains(BattleApp.Instance.CurrentMonster.EffectsRef, effect => effect is BeserkBuff);
+    }
+
+    [Fact]
+    public void AnEndedDailyRunReportsItsScoreOncePerDay() {
+        TestGame.Start();
+        var session = Session.Instance;
+        session.IsDaily = true;
+        session.DailySeed = DailyChallengeUtil.GetDailySeed();
+        session.DifficultyLevel = 1;
+        session.Hero = HeroFactory.CreateHero(HeroClass.warrior);
+        session.Hero.Deck.AddCard(AbilityFactory.AbilityWithName("PirateBoots"));
+        session.Modifiers.Add(new TombRaider());
+        session.MonstersDefeated = 2;
+        session.Gold = 9;
+        PostGameUtil.FinishSession();
+        // (2 monsters * 3 + 9 gold / 3 + 10 for the equipment) * 1.4 for demon level 1
+        Assert.Equal(26, PersistentData.Instance.LastDailyScore.Data.Score);
+        Assert.False(PersistentData.Instance.LastDailyScore.Reported);
+
+        DailyScores.ReportScore(true);
+        Assert.Equal(26, PersistentData.Instance.LastDailyScore.Data.Score);
+    }
+
+    [Fact]
+    public void TheServersBoardHoldsTheDaysScoresBestFirstOnePerUser() {
+        using (var server = new Server()) {
+            server.Post("a", "Ann", 5, 20240101);
+            server.Post("b", "Ben", 9, 20240101);
+            server.Post("a", "Ann", 7, 20240101);
+            server.Post("c", "Cid", 99, 20240102);
+            Assert.Equal("{\"Date\":20240101,\"Scores\":[{\"Rank\":1,\"Score\":9,\"UserName\":\"Ben\",\"IsYou\":false},{\"Rank\":2,\"Score\":7,\"UserName\":\"Ann\",\"IsYou\":false}],\"Count\":2,\"Rank\":0}", server.Board(20240101));
         }
     }
 }
