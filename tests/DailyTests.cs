@@ -180,24 +180,41 @@ public class DailyTests {
     }
 
     [Fact]
-    public void AnEndedDailyRunReportsItsScoreOncePerDay() {
-        TestGame.Start();
-        var session = Session.Instance;
-        session.IsDaily = true;
-        session.DailySeed = DailyChallengeUtil.GetDailySeed();
-        session.DifficultyLevel = 1;
-        session.Hero = HeroFactory.CreateHero(HeroClass.warrior);
-        session.Hero.Deck.AddCard(AbilityFactory.AbilityWithName("PirateBoots"));
-        session.Modifiers.Add(new TombRaider());
-        session.MonstersDefeated = 2;
-        session.Gold = 9;
-        PostGameUtil.FinishSession();
-        // (2 monsters * 3 + 9 gold / 3 + 10 for the equipment) * 1.4 for demon level 1
-        Assert.Equal(26, PersistentData.Instance.LastDailyScore.Data.Score);
-        Assert.False(PersistentData.Instance.LastDailyScore.Reported);
+    public void ADefeatedDailyRunPostsItsScoreOncePerDay() {
+        using (var server = new Server()) {
+            OpenDailyDialog(server.Url, new[] { "DAILY_CONFUSED", "DAILY_TOMB_RAIDER", "DAILY_WEALTHY" });
+            TestGame.Tap("ConfirmButton");
+            var hero = Session.Instance.Hero;
+            hero.Deck.Empty();
+            foreach (var name in Enumerable.Repeat("Attack", 9).Append("PirateBoots")) {
+                hero.Deck.AddCard(AbilityFactory.AbilityWithName(name, hero));
+            }
+            Session.Instance.Encounters.InsertCard(1, new MonsterEncounter { MonsterName = "salamandrah", MonsterLevel = 0 });
+            TestGame.Tap("ContinueButton");
+            TestGame.Swipe("@compass", true);
+            hero.Hp.Set(1);
+            TestGame.Swipe("EncounterCard", true);
+            for (int i = 0; i < 60 && hero.Hp.Current > 0; i++) {
+                var next = new[] { "TapToContinue", Ui.CONTINUE_BUTTON }.FirstOrDefault(name => Engine.Find(name) != null);
+                if (next != null) {
+                    TestGame.Tap(next);
+                } else {
+                    TestGame.Swipe(hero.CurrentCard.View.name, false);
+                }
+            }
+            TestGame.Tap(Ui.CONTINUE_BUTTON);
+            Assert.Contains("Title: DEFEAT!", GamePlayer.Screen());
 
-        DailyScores.ReportScore(true);
-        Assert.Equal(26, PersistentData.Instance.LastDailyScore.Data.Score);
+            // 20 gold / 3 + 10 for the equipment, times the day's demon multiplier
+            int level = Session.Instance.DifficultyLevel;
+            int score = (int)(16 * (level >= 0 ? DemonModeDifficultyManager.MULTIPLIERS[level] : 1f));
+            Assert.Equal(score, PersistentData.Instance.LastDailyScore.Data.Score);
+            Assert.True(PersistentData.Instance.LastDailyScore.Reported);
+            Assert.Contains("\"Score\":" + score + ",\"UserName\":\"Player\",\"IsYou\":true", server.Board());
+
+            DailyScores.ReportScore(true);
+            Assert.Equal(score, PersistentData.Instance.LastDailyScore.Data.Score);
+        }
     }
 
     [Fact]
