@@ -110,7 +110,6 @@ public class DailyTests {
         TestGame.Tap("SettingsButton");
         TestGame.Tap("QuitButton");
         Assert.False(PersistentData.Instance.LastDailyScore.Reported);
-        PersistentData.Instance.Save();
 
         using (var server = new Server()) {
             TestGame.Start(Application.persistentDataPath);
