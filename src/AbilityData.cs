@@ -132,9 +132,14 @@ public class AbilityData : IComparable<AbilityData> {
 
     /// <summary>
     /// Works out the cost for this draw: the base cost less the card's own reduction and its
-    /// owner's effects' reductions (a negative reduction raises it), never below 0.
+    /// owner's effects' reductions (a negative reduction raises it), never below 0. Out of a battle
+    /// (an upgrade) no card is drawn and no unit is in play, so the card shows its base cost.
     /// </summary>
     public void RecalcCost() {
+        if (!BattleApp.Instance.IsBattleGoing) {
+            CachedCost = Cost;
+            return;
+        }
         var cost = Cost - Effect.CostReduction();
         if (Owner != null) {
             Owner.EffectsRef.ForEach(effect => cost -= effect.CostReduction());
