@@ -104,7 +104,15 @@ public class Data : Singleton<Data> {
         return PersistentData.Instance.HeroIdToDifficultyMap[heroClass.ToString()];
     }
 
+    /// <summary>
+    /// The platform's id of the achievement for beating that boss; null for other monsters.
+    /// </summary>
     public static string AchievementIdForBoss(Monster monster) {
+        var key = AchievementKeyForBoss(monster);
+        return key == null ? null : SocialManager.Instance.CurrentConfig.GetAchievementId(key);
+    }
+
+    private static string AchievementKeyForBoss(Monster monster) {
         switch (monster.Id) {
             case "witch":
                 return Config.ACHIEVEMENT_BEAT_WITCH;
