@@ -1,8 +1,8 @@
 using UnityEngine;
 
 /// <summary>
-/// Runs after a journey is set up or loaded: puts the hero on the table and begins the next
-/// encounter.
+/// Runs after a journey is set up or loaded: puts the hero and the bottom bar on the table and
+/// begins the next encounter.
 /// </summary>
 public class CommonSetupTask : Task
 {
@@ -18,6 +18,7 @@ public class CommonSetupTask : Task
     heroView.gameObject.transform.position = new Vector3 (app.HeroAnchor.GetX (), app.HeroAnchor.GetY (), heroView.GetZ ());
     heroView.Tapped += app.HeroView_Tapped;
     app.HeroView = heroView;
+    BottomBarManager.Instance.ShowDefault ();
     Timeline.Instance.QueueAction (new DropObjectIntoPositionTask (heroView.gameObject, true, 0.5f, "hero"));
 
     Timeline.Instance.QueueAction (new BeginNextEncounterTask ());
