@@ -37,6 +37,7 @@ namespace UnityEngine {
             pendingScene = null; activeScene = "";
             Time.Reset(); Input.Reset(); Resources.Clear(); Application.ClearListeners();
             EventSystem.current = null;
+            Application.ClearLogListeners();
             foreach (var h in ResetHooks.ToArray()) h();
         }
 
