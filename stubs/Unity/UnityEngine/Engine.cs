@@ -37,7 +37,6 @@ namespace UnityEngine {
             pendingScene = null; activeScene = "";
             Time.Reset(); Input.Reset(); Resources.Clear(); Application.ClearListeners();
             EventSystem.current = null;
-            Application.ClearLogListeners();
             foreach (var h in ResetHooks.ToArray()) h();
         }
 

@@ -96,8 +96,6 @@ namespace UnityEngine {
     public static class Application {
         public delegate void LogCallback(string condition, string stackTrace, LogType type);
         public static event LogCallback logMessageReceived;
-        /// A fresh start (Engine.Reset) has no log listeners left from the objects it dropped.
-        internal static void ClearLogListeners() => logMessageReceived = null;
         static readonly Dictionary<LogType, StackTraceLogType> stackTraceTypes = new Dictionary<LogType, StackTraceLogType>();
         static string dataPath;
         static SystemLanguage? language;
