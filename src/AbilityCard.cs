@@ -38,11 +38,14 @@ public class AbilityCard : CardView, IBeginDragHandler, IDragHandler, IEndDragHa
     }
 
     /// <summary>
-    /// Links both ways, so the card's data can reach this view, and names the object after the card.
+    /// Links both ways, so the card's data can reach this view, and names the object after the card;
+    /// the face follows the card's level.
     /// </summary>
     public void Attach(AbilityData data) {
         Data = data;
         data.View = this;
+        data.LevelUpdated -= Sync;
+        data.LevelUpdated += Sync;
         gameObject.name = PlainText(data.Title);
         Art.sprite = Resources.Load<Sprite>(data.Sprite);
         ShowCardFace(true);
@@ -86,6 +89,12 @@ public class AbilityCard : CardView, IBeginDragHandler, IDragHandler, IEndDragHa
         if (Data is Spell) {
             Stat charges = (Data as Spell).Charges;
             Charges.text = string.Format(Strings.FORMATTED_STAT, charges.Current, charges.Max);
+        }
+    }
+
+    private void OnDestroy() {
+        if (Data != null) {
+            Data.LevelUpdated -= Sync;
         }
     }
 
