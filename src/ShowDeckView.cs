@@ -19,7 +19,7 @@ public class ShowDeckView : MonoBehaviour {
     public GameObject Cards;
 
     /// <summary>
-    /// While false, card taps are ignored, as while one card is being considered.
+    /// Whether the cards scroll; taps on them still come through.
     /// </summary>
     public bool IsScrollEnabled = true;
 
@@ -76,7 +76,7 @@ public class ShowDeckView : MonoBehaviour {
     }
 
     void Card_Clicked(AbilityCard card, AbilityData data) {
-        if (IsScrollEnabled && CardTapped != null) {
+        if (CardTapped != null) {
             CardTapped(card);
         }
     }
@@ -86,7 +86,7 @@ public class ShowDeckView : MonoBehaviour {
     }
 
     /// <summary>
-    /// Stops taking taps; the view stays on screen while the camera slides away from it.
+    /// Stops scrolling; the view stays on screen while the camera slides away from it.
     /// </summary>
     public void Dismiss() {
         IsScrollEnabled = false;
