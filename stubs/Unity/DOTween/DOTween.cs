@@ -15,12 +15,12 @@ namespace DG.Tweening
     {
         static readonly List<Tween> tweens = new List<Tween>();
 
-        // Driven by the engine's frame (after Update); idle only when no finite tween is pending (a tween that keeps restarting itself from its OnComplete counts as endless).
+        // Driven by the engine's frame (after Update); idle only when no finite tween is pending (a tween that keeps restarting itself from its OnComplete counts as endless after a few rounds, so short chains such as a move then a flip are waited for).
         static DOTween()
         {
             Engine.FrameHooks.Add(() => Tick(Time.deltaTime));
             Engine.ResetHooks.Add(tweens.Clear);
-            Engine.BusyChecks.Add(() => tweens.Exists(t => t.active && !t.inSequence && t.loops >= 0 && t.restarts < 2));
+            Engine.BusyChecks.Add(() => tweens.Exists(t => t.active && !t.inSequence && t.loops >= 0 && t.restarts < 4));
         }
 
         public static LogBehaviour logBehaviour = LogBehaviour.ErrorsOnly;
