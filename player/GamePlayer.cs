@@ -53,6 +53,7 @@ public static class GamePlayer {
         var scene = new GameObject("MainMenuScene").AddComponent<MainMenuScene>();
         var root = scene.Root;
         new GameObject("table").transform.SetParent(root.transform, false);
+        scene.NewsWidget.Exclamation.AddComponent<Text>().text = "!";
         scene.BuildInfo.gameObject.name = "build_info";
         scene.BuildInfo.transform.SetParent(root.transform, false);
         new GameObject(GemCounter.GAMEOBJECT_NAME).AddComponent<GemCounter>().transform.SetParent(root.transform, false);
