@@ -3,7 +3,7 @@ using UnityEngine;
 
 /// <summary>
 /// Holds the music source and the sounds of the card being played, which a dodge or immunity cuts
-/// short.
+/// short; on creation it applies the saved music and sound switches.
 /// </summary>
 public class SoundManager : MonoBehaviour {
     private static SoundManager _instance;
@@ -25,6 +25,8 @@ public class SoundManager : MonoBehaviour {
 
     void Awake() {
         MusicSource = gameObject.AddComponent<AudioSource>();
+        FmodUtil.EnableMusic(PersistentData.Instance.IsMusicEnabled);
+        FmodUtil.EnableSound(PersistentData.Instance.IsSoundEnabled);
     }
 
     public void PlayEffect(string path) {
