@@ -56,6 +56,7 @@ public static class Newsfeed {
 		NewsReport news = PersistentData.Instance.News;
 		if (news != null && news.Items.Length > 0) {
 			PersistentData.Instance.LastReadNews = news.Items[0].Date;
+			PersistentData.Instance.Save();
 		}
 	}
 
