@@ -26,8 +26,8 @@ public class BoneArmor : BaseEffect
     }
 
     public override string DescriptionForLevel(int level) {
-        // Reads BattleApp.Instance without a null check, so it needs a live battle app.
-        if (BattleApp.Instance.IsBattleGoing) {
+        // Outside a battle (no live battle app) the plain description shows.
+        if (BattleApp.Instance != null && BattleApp.Instance.IsBattleGoing) {
             return string.Format(Strings.CARD_BONE_ARMOR_DESCRIPTION_EMPOWERED, TotalBlock, _baseArmor[level], _bonusArmor[level]);
         }
         return string.Format(Strings.CARD_BONE_ARMOR_DESCRIPTION, _baseArmor[level], _bonusArmor[level]);
