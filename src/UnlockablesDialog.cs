@@ -4,8 +4,9 @@ using UnityEngine;
 using UnityEngine.UI;
 
 /// <summary>
-/// The menu's unlocks: the daily challenge (free to unlock early) and, hero by hero, the card
-/// bundles, each opened on a ShopFolio to unlock with gems.
+/// The menu's unlocks: the daily challenge (free to unlock early) and, hero by hero, the unlockable
+/// cards (each opened on an UnlockCardDialog) and the card bundles (each opened on a ShopFolio), to
+/// unlock with gems.
 /// </summary>
 public class UnlockablesDialog : MonoBehaviour {
     public Shade Shade;
@@ -71,6 +72,12 @@ public class UnlockablesDialog : MonoBehaviour {
             Destroy(BundleContainer.transform.GetChild(i).gameObject);
         }
 
+        foreach (string cardName in GameData.Instance.UnlockableCardsForClass[heroClass]) {
+            var cardRow = UnlockAbilityRow.Show(AbilityFactory.AbilityWithName(cardName));
+            cardRow.Parent(BundleContainer);
+            cardRow.IconButton.onClick.AddListener(() => ShowUnlockCardDialog(cardRow.Data));
+        }
+
         foreach (var bundle in Bundles.AllBundles.Where(b => b.Hero == heroClass)) {
             var row = new GameObject(bundle.BundleName.Replace(" ", "")).AddComponent<Button>();
             row.Parent(BundleContainer);
@@ -86,5 +93,13 @@ public class UnlockablesDialog : MonoBehaviour {
                 Ui.ShowShopDialog(shownBundle).Unlocked += unlockedBundle => ShowHero(_heroIndex);
             });
         }
+    }
+
+    private void ShowUnlockCardDialog(AbilityData data) {
+        FMODUnity.RuntimeManager.PlayOneShot(Sounds.BUTTON_CLICK);
+        var dialog = UnlockCardDialog.Show();
+        var card = Ui.ShowAbilityView(data);
+        card.Parent(dialog.gameObject);
+        dialog.UnlockController.Select(card, 0, card.transform.position, gameObject);
     }
 }
