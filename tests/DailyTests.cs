@@ -11,7 +11,7 @@ using Xunit;
 
 public class DailyTests {
     /// <summary>The scoreboard stand-in as a child process on a free port, stopped on Dispose.</summary>
-    sealed class Server : IDisposable {
+    internal sealed class Server : IDisposable {
         static readonly HttpClient Http = new HttpClient();
         readonly Process process;
         readonly string data;
