@@ -104,6 +104,13 @@ public class BattleTests {
     [Fact]
     public void TurnsAlternateAndEachDrawSpendsTheTurnsTime() {
         EnterBattle(deck: Attacks);
+        // The monster (of a biome chosen at random) plays plain attacks, so its turn leaves the
+        // hero's time alone.
+        var monster = App.CurrentMonster;
+        monster.Deck.Empty();
+        foreach (var name in Attacks) {
+            monster.Deck.AddCard(AbilityFactory.AbilityWithName(name, monster));
+        }
         Assert.Same(Hero, App.CurrentPlayer);
         Assert.Equal(2, App.Time);
 
@@ -117,7 +124,6 @@ public class BattleTests {
         Assert.IsType<WaitForNextTurnInputState>(InputManager.Instance.State);
 
         TestGame.Tap(Ui.CONTINUE_BUTTON);
-        var monster = App.CurrentMonster;
         Assert.Same(monster, App.CurrentPlayer);
         Assert.NotNull(Engine.Find(Ui.CONTINUE_BUTTON));
         var recap = Session.Instance.CurrentRecap;

@@ -7,7 +7,8 @@ using Xunit;
 [assembly: CollectionBehavior(DisableTestParallelization = true)]
 
 /// <summary>
-/// Starts the game as the player does, on a fresh data folder, with the game's singletons dropped.
+/// Starts the game as the player does, on a fresh data folder, with the game's singletons dropped
+/// and its random sources seeded (confirming a hero reseeds the journey's own at random).
 /// </summary>
 public static class TestGame {
     public static void Start(string dataFolder = null) {
@@ -18,7 +19,9 @@ public static class TestGame {
         foreach (var type in typeof(Session).Assembly.GetTypes().Where(t => !t.IsGenericType && !t.IsAbstract && t.GetConstructor(Type.EmptyTypes) != null)) {
             typeof(Singleton<>).MakeGenericType(type).GetField("_instance", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Static).SetValue(null, null);
         }
+        UnityEngine.Random.InitState(1);
         GamePlayer.Start();
+        Session.Instance.Rng = new System.Random(1);
     }
 
     public static void Tap(string name) {
