@@ -60,7 +60,9 @@ public class SwigOGrog : BaseEffect {
             }
         }
 
-        public override string EffectName() => Strings.CARD_SWIGOGROG;
+        public override string EffectName() => Strings.CARD_DRUNK;
+
+        public override string CustomDescription() => string.Format(Strings.CARD_DRUNK_DESCRIPTION, BonusDamage, SelfDamage);
 
         public override string BuffRepresentation => BonusDamage.ToString();
 
