@@ -18,22 +18,19 @@ public class CardTests {
         return typeof(AbilityFactory).GetMethods().Where(m => m.IsStatic && m.ReturnType == typeof(AbilityData) && m.GetParameters().Length == 0).Select(m => m.Name).ToList();
     }
 
-    /// <summary>
-    /// Exceptions and errors the game logs from now on.
-    /// </summary>
-    static readonly List<string> _errors = new List<string>();
+    static List<string> _errors = new List<string>();
 
-    static CardTests() {
+    /// <summary>
+    /// Exceptions and errors the game logs from now on (a fresh start drops the listener).
+    /// </summary>
+    static List<string> CollectErrors() {
+        var errors = _errors = new List<string>();
         Application.logMessageReceived += (condition, stackTrace, type) => {
             if (type == LogType.Exception || type == LogType.Error) {
-                _errors.Add(condition + " " + stackTrace);
+                errors.Add(condition + " " + stackTrace);
             }
         };
-    }
-
-    static List<string> CollectErrors() {
-        _errors.Clear();
-        return _errors;
+        return errors;
     }
 
     /// <summary>
