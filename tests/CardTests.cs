@@ -48,6 +48,7 @@ public class CardTests {
         DismissTips();
         Monster.Hp.RawMax = 50;
         Monster.Hp.Set(50);
+        CollectErrors();
         return added;
     }
 
@@ -121,7 +122,6 @@ public class CardTests {
     public void EveryCardIsCreatedByNameAndPlayedInABattle() {
         var names = FactoryNames();
         var cards = StartBattle(names.ToArray());
-        var errors = CollectErrors();
         var notPlayed = new List<string>();
         for (int i = 0; i < cards.Count; i++) {
             var card = cards[i];
@@ -150,7 +150,7 @@ public class CardTests {
             }
         }
         Assert.Empty(notPlayed);
-        Assert.Empty(errors);
+        Assert.Empty(_errors);
     }
 
     [Fact]
