@@ -58,12 +58,12 @@ public class BatKing : BaseEffect
         }
 
         /// <summary>
-        /// The heal goes to CurrentTarget, the opponent who drew the curse, as this method is
-        /// written.
+        /// The heal goes to CurrentTarget, the holder, while its opponent draws. A drawn card that
+        /// already left (destroyed when drawn) comes as null.
         /// </summary>
         public override void OnOpponentDrewCard(AbilityData data)
         {
-            if (data.Effect is CurseEffect)
+            if (data != null && data.Effect is CurseEffect)
             {
                 Actions.Heal(BattleApp.Instance.CurrentTarget, this.HealAmount);
             }

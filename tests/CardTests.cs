@@ -95,6 +95,16 @@ public class CardTests {
     }
 
     /// <summary>
+    /// A skipped Battle Stance leaves armor (block) on the hero; tests of the hero's hurts drop it.
+    /// </summary>
+    static void RemoveHeroBlock() {
+        var block = Hero.EffectWithType(typeof(BlockBuff));
+        if (block != null) {
+            Hero.RemoveEffect(block);
+        }
+    }
+
+    /// <summary>
     /// The player skips cards until the turn's time is spent and taps continue: the monster plays
     /// its turn and the hero's next turn begins.
     /// </summary>
@@ -148,9 +158,12 @@ public class CardTests {
             } else if (Hero.Deck.Cards.Contains(card)) {
                 notPlayed.Add(names[i]);
             }
+            if (_errors.Count > 0) {
+                notPlayed.Add(names[i] + ": " + string.Join("\n", _errors));
+                _errors.Clear();
+            }
         }
         Assert.Empty(notPlayed);
-        Assert.Empty(_errors);
     }
 
     [Fact]
@@ -259,6 +272,7 @@ public class CardTests {
     public void TauntGivesStaminaWhenTheHolderIsHit() {
         var cards = StartBattle("Taunt", "BurningBlood");
         Draw(cards[0]);
+        RemoveHeroBlock();
         Hero.Stamina.Set(2);
         Play(cards[0], cards[1]);
         Assert.Contains("Label: Taunt 1", GamePlayer.Screen());
@@ -296,6 +310,7 @@ public class CardTests {
         var cards = StartBattle("SummonWraith", "Wraith");
         var wraith = cards[1];
         Draw(cards[0]);
+        RemoveHeroBlock();
         Monster.Stamina.Set(2);
         Monster.Hp.Set(40);
         int heroStamina = Hero.Stamina.Current;
@@ -369,5 +384,18 @@ public class CardTests {
         Play(cards[0]);
         Assert.True(Hero.Spells.All(spell => spell.Charges.IsMax));
         Assert.Equal(20, (Hero.EffectWithType(typeof(DodgeBuff)) as DodgeBuff).DodgePercentage);
+    }
+
+    [Fact]
+    public void ADrawThatLeavesAtOnceEndsCleanlyBesideTheBatKing() {
+        Play(StartBattle("BatKing")[0]);
+        Monster.Deck.InsertCard(0, AbilityFactory.AbilityWithName("Taunt", Monster));
+        Monster.Deck.InsertCard(1, AbilityFactory.AbilityWithName("ChillOut", Monster));
+        Monster.Discard.AddCard(AbilityFactory.AbilityWithName("Taunt", Monster));
+        int deck = Monster.Deck.Cards.Count;
+        int discard = Monster.Discard.Cards.Count;
+        EndTurn();
+        Assert.Equal(deck - 2, Monster.Deck.Cards.Count);
+        Assert.Equal(discard + 1, Monster.Discard.Cards.Count);
     }
 }
