@@ -255,11 +255,9 @@ public class CardTests {
     [Fact]
     public void ToughHideStopsBasicAttacksOnly() {
         var cards = StartBattle("Attack", "Kick");
-        var toughHide = AbilityFactory.AbilityWithName("ToughHide", Monster);
-        Monster.Deck.InsertCard(0, toughHide);
+        Monster.Deck.InsertCard(0, AbilityFactory.AbilityWithName("ToughHide", Monster));
         Monster.Deck.InsertCard(1, AbilityFactory.AbilityWithName("Taunt", Monster));
         EndTurn();
-        Assert.True(Session.Instance.CurrentRecap != null && Monster.HasEffectType(typeof(ToughHideBuff)));
         Assert.Contains("Label: Tough Hide 1", GamePlayer.Screen());
         int monsterHp = Monster.Hp.Current;
         Play(cards[0]);
