@@ -46,8 +46,10 @@ public class CardTests {
         TestGame.Swipe("EncounterCard", true);
         added.Where(card => card.IsDestroyedAfterBattle).ToList().ForEach(card => Hero.Deck.AddCard(card));
         DismissTips();
-        Monster.Hp.RawMax = 50;
-        Monster.Hp.Set(50);
+        foreach (var unit in new Unit[] { Hero, Monster }) {
+            unit.Hp.RawMax = 50;
+            unit.Hp.Set(50);
+        }
         CollectErrors();
         return added;
     }
