@@ -39,13 +39,17 @@ public class AbilityCard : CardView, IBeginDragHandler, IDragHandler, IEndDragHa
 
     /// <summary>
     /// Links both ways, so the card's data can reach this view, and names the object after the card;
-    /// the face follows the card's level.
+    /// the face follows the card's level and a spell's charges.
     /// </summary>
     public void Attach(AbilityData data) {
         Data = data;
         data.View = this;
         data.LevelUpdated -= Sync;
         data.LevelUpdated += Sync;
+        if (data is Spell) {
+            (data as Spell).Charges.Updated -= Charges_Updated;
+            (data as Spell).Charges.Updated += Charges_Updated;
+        }
         gameObject.name = PlainText(data.Title);
         Art.sprite = Resources.Load<Sprite>(data.Sprite);
         ShowCardFace(true);
@@ -92,9 +96,16 @@ public class AbilityCard : CardView, IBeginDragHandler, IDragHandler, IEndDragHa
         }
     }
 
+    void Charges_Updated(int unused) {
+        Sync();
+    }
+
     private void OnDestroy() {
         if (Data != null) {
             Data.LevelUpdated -= Sync;
+        }
+        if (Data is Spell) {
+            (Data as Spell).Charges.Updated -= Charges_Updated;
         }
     }
 

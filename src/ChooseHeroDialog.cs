@@ -62,7 +62,7 @@ public class ChooseHeroDialog : MonoBehaviour {
     }
 
     private int DifficultyFor(HeroClass heroClass) {
-        return PersistentData.Instance.HeroIdToDifficultyMap[heroClass.ToString()];
+        return Data.Instance.DifficultyAvailableToCurrentClass(heroClass);
     }
 
     private void Portrait_Clicked(HeroSelectionPortrait portrait, Hero hero) {

@@ -42,7 +42,7 @@ public class CoinStack : MonoBehaviour {
     }
 
     void Instance_GoldCountUpdated(int goldAcquired, int newTotalGold) {
-        while (_coins.Count > newTotalGold) {
+        while (_coins.Count > 0 && _coins.Count > newTotalGold) {
             Destroy(_coins[_coins.Count - 1].gameObject);
             _coins.RemoveAt(_coins.Count - 1);
         }

@@ -101,7 +101,9 @@ public class Data : Singleton<Data> {
     }
 
     public int DifficultyAvailableToCurrentClass(HeroClass heroClass) {
-        return PersistentData.Instance.HeroIdToDifficultyMap[heroClass.ToString()];
+        // A class missing from the map (the progress file could not be read) has not won yet.
+        int difficulty;
+        return PersistentData.Instance.HeroIdToDifficultyMap.TryGetValue(heroClass.ToString(), out difficulty) ? difficulty : -1;
     }
 
     /// <summary>

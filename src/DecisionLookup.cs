@@ -49,7 +49,7 @@ public class DecisionLookup
 				Singleton<PersistentData>.Instance.Save();
 				Timeline.Instance.QueueAction(
 					new ShowSpeechTask(
-							Strings.TUTORIAL_PLAYING_CARDS_TITLE_NOSUB,
+							Strings.TUTORIAL_DEMON_PARTY_NOSUB,
 							Strings.TUTORIAL_DEMON_PARTY_NOSUB0,
 							null,
 							null,

@@ -21,7 +21,8 @@ public class DumbAi {
         }
 
         new DelayedAction(() => {
-            if (_unit.CurrentCard != card) {
+            // A unit that died after its draw (poison, Tombstone) makes no choice.
+            if (_unit.CurrentCard != card || _unit.Hp.Current <= 0) {
                 return;
             }
             if (ShouldPlay(card)) {

@@ -3,13 +3,17 @@ using System.Collections.Generic;
 
 /// <summary>
 /// The player's unit. Its stats follow the hero tables in Stats for its level, plus the permanent
-/// health and stamina bonuses gained along the way, which level-ups keep.
+/// health, stamina and speed changes gained along the way, which level-ups keep.
 /// </summary>
 [Serializable]
 public class Hero : Unit {
     public List<string> UnlockableCards = new List<string>();
     public int LevelUpHealthBonus;
     public int LevelUpStaminaBonus;
+
+    public Hero() {
+        Speed = new Stat(Stats.BaseHeroSpeedForLevel(Level));
+    }
 
     private HeroClass _heroClass;
 
@@ -71,10 +75,10 @@ public class Hero : Unit {
         var hpFromLevel = Stats.BaseHeroHpForLevel(newLevel);
         Singleton<Session>.Instance.Modifiers.ForEach(mod => hpFromLevel = mod.ModifyHpFromLevelUp(hpFromLevel));
 
+        Speed.UpdateMax(Speed.RawMax + Stats.BaseHeroSpeedForLevel(newLevel) - Stats.BaseHeroSpeedForLevel(Level));
         Level = newLevel;
         Hp.UpdateMax(hpFromLevel + LevelUpHealthBonus);
         Stamina.UpdateMax(Stats.BaseHeroStaminaForLevel(newLevel) + LevelUpStaminaBonus);
-        Speed.UpdateMax(Stats.BaseHeroSpeedForLevel(newLevel));
         RecalculateMaxHp();
 
         Hp.SetToMax();
@@ -111,6 +115,6 @@ public class Hero : Unit {
         var bonus = Hp.BonusMax;
         Singleton<Session>.Instance.Modifiers.ForEach(mod => bonus = mod.ModifyBonusMaxHeroHp(bonus));
         Hp.BonusMax = bonus;
-        Hp.Current = Math.Min(Hp.Current, Hp.Max);
+        Hp.Set(Hp.Current);
     }
 }

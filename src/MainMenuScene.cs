@@ -68,6 +68,8 @@ public class MainMenuScene : MonoBehaviour
         {
             Debug.LogError("TODO data failure!");
             Crashlytics.RecordCustomException(e.Message, e.Source, e.StackTrace);
+            // Each hero's own art stays choosable.
+            PersistentData.Instance.BuildInitialUnlockArtIfNecessary();
         }
 
         GameData.Instance.LoadData();

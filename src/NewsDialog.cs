@@ -37,7 +37,7 @@ public class NewsDialog : MonoBehaviour
     {
         yield return Newsfeed.StartRefresh();
 
-        foreach (Newsfeed.NewsItem item in PersistentData.Instance.News.Items)
+        foreach (Newsfeed.NewsItem item in Newsfeed.Items)
         {
             NewsStory view = Prefab<NewsStory>.CreatePrefab(Sprites.PREFAB_UI_PATH);
             view.Attach(item);

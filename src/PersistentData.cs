@@ -35,7 +35,7 @@ public class PersistentData : Singleton<PersistentData>
     /// fields.
     /// </summary>
     [NonSerialized]
-    public Dictionary<string, int> HeroIdToDifficultyMap;
+    public Dictionary<string, int> HeroIdToDifficultyMap = new Dictionary<string, int>();
 
     /// <summary>
     /// A difficulty of -1 means the hero is still locked; SyncDifficultyLevelWithAchievements

@@ -52,10 +52,11 @@ public class Stat {
     }
 
     /// <summary>
-    /// Sets the raw maximum; the current value is left for the caller to clamp.
+    /// Sets the raw maximum; the current value is kept within the new maximum.
     /// </summary>
     public void UpdateMax(int newMax) {
         RawMax = newMax;
+        Current = Math.Min(Current, Max);
         NotifyUpdated();
     }
 

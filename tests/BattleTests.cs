@@ -156,6 +156,13 @@ public class BattleTests {
         Assert.Contains(card, Session.Instance.CurrentRecap.Skipped);
     }
 
+    [Fact]
+    public void APlayedSpellShowsItsChargesLeft() {
+        EnterBattle("mage", deck: new[] { "Fireball", "Fireball" });
+        SwipeCard(true);
+        Assert.Contains("Charges: 1/2", GamePlayer.Screen());
+    }
+
     [Theory]
     [InlineData(DamageType.Basic, DamageType.None, 1)]
     [InlineData(DamageType.None, DamageType.Basic, 4)]
@@ -211,5 +218,25 @@ public class BattleTests {
 
         TestGame.Tap("MainMenuButton");
         Assert.NotNull(Engine.Find("StartButton"));
+    }
+
+    [Fact]
+    public void AMonsterKilledByPoisonAtItsTurnsStartMakesNoChoiceAndLoses() {
+        EnterBattle(deck: Attacks);
+        var monster = App.CurrentMonster;
+        monster.Deck.Empty();
+        monster.Deck.AddCard(AbilityFactory.AbilityWithName("SwigOGrog", monster));
+        monster.Hp.Set(1);
+        monster.ApplyEffect(new PoisonedEffect(2, null, null));
+        while (Engine.Find(Ui.CONTINUE_BUTTON) == null) {
+            SwipeCard(false);
+        }
+
+        TestGame.Tap(Ui.CONTINUE_BUTTON);
+        Assert.Equal(0, monster.Hp.Current);
+        Assert.Empty(Session.Instance.CurrentRecap.Played);
+        var screen = GamePlayer.Screen();
+        Assert.DoesNotContain("FATAL", screen);
+        Assert.Contains("Gained: +1 XP!", screen);
     }
 }

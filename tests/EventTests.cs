@@ -85,6 +85,26 @@ public class EventTests {
     }
 
     [Fact]
+    public void MischievousSpiderReturnsTakesSpeedForGood() {
+        Begin(new DecisionEncounter("MischeviousSpiderRedux"), new DecisionEncounter("VillageOfMiracles"));
+        TestGame.Swipe("EncounterCard", false);
+        TestGame.Tap("Bruno");
+        Assert.Contains("Speed: 2@", GamePlayer.Screen());
+        TestGame.Tap("CloseButton");
+
+        TestGame.Swipe("EncounterCard", true);
+        Assert.Equal(1, Hero.Level);
+        Assert.Equal(2, Hero.Speed.Current);
+    }
+
+    [Fact]
+    public void MischievousSpiderReturnsTakesHealthShownAtOnce() {
+        Begin(new DecisionEncounter("MischeviousSpiderRedux"));
+        TestGame.Swipe("EncounterCard", true);
+        Assert.Contains("Name: Bruno\nHealthText: 5/5", GamePlayer.Screen().Replace("\r", ""));
+    }
+
+    [Fact]
     public void KrumitTakenAlongTradesForHisRing() {
         Begin(new DecisionEncounter("KrumitTheFrail"), new DecisionEncounter("KrumitTheFrailRedux"));
         TestGame.Swipe("EncounterCard", true);
@@ -110,5 +130,21 @@ public class EventTests {
 
         Assert.Equal(1, Hero.Hp.Current);
         Assert.Equal(10, Hero.AllCards.Count);
+    }
+
+    [Fact]
+    public void TheMadAlchemistsPotionBoughtWithTooLittleGoldEmptiesTheCoinStack() {
+        TestGame.StartJourney("warrior");
+        Session.Instance.Gold = 1;
+        Session.Instance.Encounters.InsertCard(0, new DecisionEncounter("TheMadAlchemist"));
+        TestGame.Swipe("@compass", false);
+        int cards = Hero.AllCards.Count;
+
+        TestGame.Swipe("EncounterCard", true);
+
+        Assert.DoesNotContain("FATAL", GamePlayer.Screen());
+        Assert.Equal(-2, Session.Instance.Gold);
+        Assert.Equal(cards + 1, Hero.AllCards.Count);
+        Assert.Empty(BattleApp.Instance.GoldStackAnchor.GetComponentsInChildren<Coin>());
     }
 }

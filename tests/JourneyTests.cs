@@ -47,6 +47,22 @@ public class JourneyTests {
     }
 
     [Fact]
+    public void AnUnreadableProgressFileLeavesTheHeroesToChooseAsForANewPlayer() {
+        var folder = Path.Combine(Path.GetTempPath(), "cardgame-test-" + Guid.NewGuid());
+        Directory.CreateDirectory(folder);
+        File.WriteAllText(Path.Combine(folder, "persistentData.sav"), "garbage");
+        TestGame.Start(folder);
+        while (Engine.Find("StartButton") != null) {
+            TestGame.Tap("StartButton");
+        }
+        Assert.Contains("Name: Muldorf (demon mode locked)", GamePlayer.Screen());
+
+        TestGame.Tap("warrior");
+        TestGame.Tap("ConfirmButton");
+        Assert.NotNull(Engine.Find("ContinueButton"));
+    }
+
+    [Fact]
     public void AHeroShowsItsFlavourAndCardsAndCancelReturnsToTheChoice() {
         OpenHeroSelection();
         TestGame.Tap("warrior");

@@ -154,6 +154,19 @@ public class MenuTests {
         Assert.Contains("Title: Welcome, adventurer", GamePlayer.Screen());
     }
 
+    [Fact]
+    public void NewsOpenEmptyOnAFirstStartWithoutTheServer() {
+        Menu();
+        var log = new StringWriter();
+        Engine.Log = log;
+        TestGame.Tap("ShowNewsButton");
+        Assert.DoesNotContain("NullReferenceException", log.ToString());
+        Assert.DoesNotContain("Body: ", GamePlayer.Screen());
+
+        TestGame.Tap("CloseButton");
+        Assert.NotNull(Engine.Find("StartButton"));
+    }
+
     [Theory]
     [InlineData(-1, true)]
     [InlineData(0, false)]

@@ -123,6 +123,7 @@ public class TutorialTests {
         var messages = TapThroughSpeech();
         Assert.Equal(4, messages.Count);
         Assert.Equal("Demon Mode Difficulty: To celebrate, the demons have invited you to their dance party", messages[1]);
+        Assert.All(messages, message => Assert.StartsWith("Demon Mode Difficulty: ", message));
 
         NewJourney(folder);
         TestGame.Tap("ContinueButton");
