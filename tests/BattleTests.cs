@@ -235,8 +235,10 @@ public class BattleTests {
         TestGame.Tap(Ui.CONTINUE_BUTTON);
         Assert.Equal(0, monster.Hp.Current);
         Assert.Empty(Session.Instance.CurrentRecap.Played);
-        var screen = GamePlayer.Screen();
-        Assert.DoesNotContain("FATAL", screen);
-        Assert.Contains("Gained: +1 XP!", screen);
+        Assert.Contains("Gained: +1 XP!", GamePlayer.Screen());
+
+        TestGame.Tap(Ui.CONTINUE_BUTTON);
+        Assert.DoesNotContain("FATAL", GamePlayer.Screen());
+        Assert.NotNull(Engine.Find("EncounterCard"));
     }
 }
