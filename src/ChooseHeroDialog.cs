@@ -29,7 +29,7 @@ public class ChooseHeroDialog : MonoBehaviour {
             portrait.Parent(PortraitContainer);
 
             // Difficulty -1: the hero has not won yet, so its demon mode is locked.
-            bool isLocked = DifficultyFor(heroClass) < 0;
+            bool isLocked = Data.Instance.DifficultyAvailableToCurrentClass(heroClass) < 0;
             var label = new GameObject("Name").AddComponent<Text>();
             label.Parent(portrait);
             label.text = hero.Name + (isLocked ? " (demon mode locked)" : "");
@@ -61,10 +61,6 @@ public class ChooseHeroDialog : MonoBehaviour {
         }
     }
 
-    private int DifficultyFor(HeroClass heroClass) {
-        return Data.Instance.DifficultyAvailableToCurrentClass(heroClass);
-    }
-
     private void Portrait_Clicked(HeroSelectionPortrait portrait, Hero hero) {
         if (_controller != null) {
             return;
@@ -75,7 +71,7 @@ public class ChooseHeroDialog : MonoBehaviour {
         _selectedPortrait.IsSelected = true;
         _selectedHero = Ui.ShowUnit(hero);
         _selectedHero.transform.position = portrait.transform.position;
-        DemonBadge.DemonBadgeByLevel(DifficultyFor(hero.HeroClass) + 1).Parent(_selectedHero);
+        DemonBadge.DemonBadgeByLevel(Data.Instance.DifficultyAvailableToCurrentClass(hero.HeroClass) + 1).Parent(_selectedHero);
 
         _controller = new ConfirmHeroController();
         _controller.Canceled += Controller_Canceled;
