@@ -2962,7 +2962,7 @@ public class AbilityFactory
         }
         // Only the first character is upper-cased. "slash" becomes "Slash", but "SLASH" stays
         // "SLASH" and finds no method.
-        string properName = name.Substring(0, 1).ToUpper() + name.Substring(1);
+        string properName = name.Substring(0, 1).ToUpperInvariant() + name.Substring(1);
         // Only ordinary spaces are removed. Tabs, hyphens or apostrophes stay in the name and make
         // the lookup miss, so "Devil's Bargain" does not reach DevilsBargain.
         properName = properName.Replace(" ", string.Empty);
@@ -2987,7 +2987,7 @@ public class AbilityFactory
         // This is the fallback for an exact all-lower-case method name, tried when the
         // first-letter form does not match. It reaches a method only if its declared name is
         // entirely lower-case.
-        string lower = name.ToLower();
+        string lower = name.ToLowerInvariant();
         var method = typeof(AbilityFactory).GetMethod(lower);
         if(method != null)
         {
@@ -3007,12 +3007,14 @@ public class AbilityFactory
     /// </summary>
     public static AbilityData AbilityWithName(string name, Unit owner)
     {
-        // If the name is unknown, the lookup returns null and the Owner assignment below throws
-        // NullReferenceException. Callers therefore get an exception here rather than null.
+        // If the name is unknown, the lookup returns null, which is returned as is.
         var ability = AbilityWithName(name);
         // The owner is set after the factory method has fully built the card and after its effect
         // was attached. Nothing inside the factory method can see the owner.
-        ability.Owner = owner;
+        if (ability != null)
+        {
+            ability.Owner = owner;
+        }
 
         return ability;
     }

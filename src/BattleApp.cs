@@ -985,11 +985,14 @@ public class BattleApp : MonoBehaviour
 		GoldStackAnchor.transform.DOMoveX(xPos, 0.5f);
 	}
 	/// <summary>
-	/// The ambience is stopped immediately so it does not keep playing after this object is gone.
+	/// The ambience is stopped immediately and released so it does not keep playing after this
+	/// object is gone.
 	/// </summary>
 	void OnDestroy()
 	{
 		TavernAmbience.stop(FMOD.Studio.STOP_MODE.IMMEDIATE);
+		TavernAmbience.release();
+		Application.logMessageReceived -= Application_logMessageReceived;
 	}
 	#endregion
 

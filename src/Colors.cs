@@ -22,7 +22,7 @@ public class Colors {
   public static readonly Color CARD_BACK_MONSTER = FromRGB255(135, 0, 0);
   public static readonly Color BUFF = FromRGB255(148, 255, 175);
   public static readonly Color BUFF_SHADOW = FromRGB255(78, 165, 105);
-  public static readonly Color DEBUFF = FromRGB255(109, 255, 109);
+  public static readonly Color DEBUFF = FromRGB255(255, 109, 109);
   /// <summary>
   /// FromRGB255 does not clamp, so a byte value above 255 yields a channel above 1, which Color
   /// keeps as is.

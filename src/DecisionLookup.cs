@@ -484,9 +484,9 @@ public class DecisionLookup
                 toReplace.Level = data.Level;
 				toReplace.Owner = Singleton<Session>.Instance.Hero;
 				Singleton<Session>.Instance.Hero.Deck.AddCard(toReplace);
-				AbilityCard cardView1 = Ui.ShowAbilityView(data);
+				AbilityCard cardView1 = Ui.ShowAbilityView(toReplace);
 
-				Timeline.Instance.QueueAction(new AddSingleCardIntoDeckTask(cardView1.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, data));
+				Timeline.Instance.QueueAction(new AddSingleCardIntoDeckTask(cardView1.gameObject, Singleton<Session>.Instance.Hero.View.gameObject, toReplace));
 
 				view.Dismiss();
 			},
@@ -767,12 +767,12 @@ public class DecisionLookup
 
 	public static DecisionData LookupByName(string name)
 	{
-		var lowered = name.Substring(0, 1).ToUpper() + name.Substring(1);
+		var lowered = name.Substring(0, 1).ToUpperInvariant() + name.Substring(1);
 		lowered = lowered.Replace(" ", String.Empty);
 
 		Type type = typeof(DecisionLookup);
 
-		MethodInfo methodInfo = type.GetMethod(lowered) != null ? type.GetMethod(lowered) : type.GetMethod(name.ToLower());
+		MethodInfo methodInfo = type.GetMethod(lowered) != null ? type.GetMethod(lowered) : type.GetMethod(name.ToLowerInvariant());
 
 		if (methodInfo != null)
 		{

@@ -30,7 +30,7 @@ public class DrawCardTask : Task
 
       ShowCard ();
 
-    } catch (Exception) {
+    } catch (ArgumentOutOfRangeException) when (_deck.Cards.Count == 0) {
       BattleApp.Instance.StartCoroutine (StartSlowlyAddDiscardToDeck ());
     }
   }
@@ -58,6 +58,7 @@ public class DrawCardTask : Task
       yield return new WaitForSeconds (0.1f);
     }
     deckReshuffleSound.stop (FMOD.Studio.STOP_MODE.IMMEDIATE);
+    deckReshuffleSound.release ();
     RuntimeManager.PlayOneShot (Sounds.FLIP_CARD);
     ShowCard ();
   }

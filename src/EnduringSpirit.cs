@@ -30,8 +30,7 @@ public class EnduringSpirit : BaseEffect {
 	}
 
 	public override string DescriptionForLevel(int level) {
-		// Uses Ability.Level rather than level, so every level shows the current bonus.
-		return string.Format(Strings.CARD_ENDURING_SPIRIT_DESCRIPTION, _healingBonus[Ability.Level] * 100f);
+		return string.Format(Strings.CARD_ENDURING_SPIRIT_DESCRIPTION, _healingBonus[level] * 100f);
 	}
 	
 	[Serializable]

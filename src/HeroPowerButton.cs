@@ -37,7 +37,7 @@ public class HeroPowerButton : MonoBehaviour {
         private void Start() {
                 PowerButton.onClick.RemoveAllListeners();
                 ApprovalButton.onClick.RemoveAllListeners();
-                Cooldown.gameObject.SetActive(false);
+                Sync();
 
                 PowerButton.onClick.AddListener(() => {
                         // A non-zero current cooldown blocks the power and leaves the approval
@@ -60,7 +60,7 @@ public class HeroPowerButton : MonoBehaviour {
                 
                 // The icon sprite path is the card sprite folder plus the lower-cased type name of
                 // the power.
-                Icon.sprite = Resources.Load<Sprite>(Sprites.CARD_SPRITE_PATH + Data.GetType().Name.ToLower());
+                Icon.sprite = Resources.Load<Sprite>(Sprites.CARD_SPRITE_PATH + Data.GetType().Name.ToLowerInvariant());
         }
 
         public void Sync() {

@@ -48,7 +48,8 @@ public class MainMenuScene : MonoBehaviour
         Answers.LogCustom("testEvent", attributes);
 
         // A load or save failure is reported to Crashlytics and swallowed so the menu still comes
-        // up, possibly with partially loaded data.
+        // up, possibly with partially loaded data; the save file is first copied aside, so later
+        // saves do not write over the progress it holds.
         try
         {
             PersistentData.Instance.Load();
@@ -68,6 +69,11 @@ public class MainMenuScene : MonoBehaviour
         {
             Debug.LogError("TODO data failure!");
             Crashlytics.RecordCustomException(e.Message, e.Source, e.StackTrace);
+            string saveFile = Application.persistentDataPath + "/persistentData.sav";
+            if (System.IO.File.Exists(saveFile))
+            {
+                System.IO.File.Copy(saveFile, saveFile + ".unreadable", true);
+            }
             // Each hero's own art stays choosable.
             PersistentData.Instance.BuildInitialUnlockArtIfNecessary();
         }

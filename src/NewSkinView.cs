@@ -16,7 +16,6 @@ public class NewSkinView : MonoBehaviour
         // name, others append the index.
         Hero hero = HeroClassSkinIndex.Item1;
         int skinIndex = HeroClassSkinIndex.Item2;
-        // The sprite name is built here but not assigned to HeroImage in this method.
         HeroName.text = hero.GetAlternateName(HeroClassSkinIndex.Item2);
 
         string spriteName = Sprites.CHARACTER_UI_PATH + hero.HeroClass.ToString();
@@ -25,6 +24,7 @@ public class NewSkinView : MonoBehaviour
         {
             spriteName += skinIndex;
         }
+        HeroImage.sprite = Resources.Load<Sprite>(spriteName);
 
         StartButton.onClick.AddListener(() =>
         {

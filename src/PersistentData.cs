@@ -108,9 +108,14 @@ public class PersistentData : Singleton<PersistentData>
         // Serialize can leave a partial file behind.
         FileStream stream = File.Open(this.FilePath, FileMode.Create);
 
-        formatter.Serialize(stream, this);
-
-        stream.Close();
+        try
+        {
+            formatter.Serialize(stream, this);
+        }
+        finally
+        {
+            stream.Close();
+        }
     }
 
     public delegate void OnPersistentDataReadyHandler();
@@ -143,9 +148,14 @@ public class PersistentData : Singleton<PersistentData>
             // The loaded object replaces the singleton instance, so the steps below act on
             // _instance and not on this object. Handlers attached to this.DataReady are still the
             // ones raised at the end.
-            Singleton<PersistentData>._instance = (PersistentData)formatter.Deserialize(stream);
-
-            stream.Close();
+            try
+            {
+                Singleton<PersistentData>._instance = (PersistentData)formatter.Deserialize(stream);
+            }
+            finally
+            {
+                stream.Close();
+            }
         }
         else
         {

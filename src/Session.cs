@@ -66,8 +66,11 @@ public class Session : Singleton<Session> {
 	public void Save() {
 		var bf = new BinaryFormatter { SurrogateSelector = RandomSurrogate.Selector };
 		var file = File.Open(FilePath, FileMode.Create);
-		bf.Serialize(file, this);
-		file.Close();
+		try {
+			bf.Serialize(file, this);
+		} finally {
+			file.Close();
+		}
 	}
 
 	public void Load() {

@@ -46,6 +46,7 @@ public class SkipCardTask : Task
       else
       {
         Finish();
+        NotifyCompletion();
       }
     };
   }

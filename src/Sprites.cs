@@ -293,7 +293,7 @@ public class Sprites
         // Field names are all upper case, so the id is upper-cased before the reflection lookup.
         // For example "card_fireball" becomes "CARD_FIREBALL" and resolves to
         // "sprites/abilities/fireball". A null id throws here rather than returning null.
-        id = id.ToUpper();
+        id = id.ToUpperInvariant();
         
         Type type = typeof(Sprites);
         // GetField with no binding flags finds only public fields. This is case-sensitive, which

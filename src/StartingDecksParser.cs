@@ -13,8 +13,9 @@ public class StartingDecksParser {
 
     public void Load() {
         TextAsset mytxtData = (TextAsset) Resources.Load <TextAsset>("data/hero_decks");
-        // Splits only on CRLF, so a file saved with bare LF line endings reads as one line.
-        string[] lines = mytxtData.text.Split (new[] { "\r\n" }, StringSplitOptions.None);
+        // Splits only on CRLF, so a file saved with bare LF line endings reads as one line; blank
+        // lines are dropped.
+        string[] lines = mytxtData.text.Split (new[] { "\r\n" }, StringSplitOptions.RemoveEmptyEntries);
 
         for (int j = 0; j < lines.Length; j++) {
             if(lines[j].Contains("#")) {

@@ -1435,7 +1435,7 @@ public class Strings {
     /// only after Render has run.
     /// </summary>
     public static string StringById(string id) {
-        id = id.ToUpper();
+        id = id.ToUpperInvariant();
         var type = typeof(Strings);
         var field = type.GetField(id);
         if (field != null) {
@@ -1450,7 +1450,7 @@ public class Strings {
     /// array field, because it assumes every public field is a string.
     /// </summary>
     public static string[] StringsById(string id) {
-        id = id.ToUpper();
+        id = id.ToUpperInvariant();
         var type = typeof(Strings);
         var field = type.GetField(id);
         if (field != null) {
@@ -1513,8 +1513,8 @@ public class Strings {
             var text2 = text1.Replace("<b>", Colors.MU);
             text2 = text2.Replace("</b>", Colors.MUX);
             // These replacements are case-sensitive and match plain substrings, with no word
-            // boundaries. So "ice" also matches inside words such as "dice" or "price", and "fire"
-            // matches "fired". "Poison" is coloured only when capitalised, so "poison" in lower
+            // boundaries except for "ice", which would otherwise match inside words such as "dice"
+            // or "price"; "fire" matches "fired". "Poison" is coloured only when capitalised, so "poison" in lower
             // case stays plain. Adding a new keyword here affects every string that is not NOSUB
             // and contains that substring.
             text2 = text2.Replace("avoid", Colors.MU + "avoid" + Colors.MUX);
@@ -1527,7 +1527,7 @@ public class Strings {
             text2 = text2.Replace("claw", Colors.MU + "Claw" + Colors.MUX);
             text2 = text2.Replace("piercing", Colors.MU + "piercing" + Colors.MUX);
             text2 = text2.Replace("Poison", Colors.MU + "Poison" + Colors.MUX);
-            text2 = text2.Replace("ice", Colors.MU + "ice" + Colors.MUX);
+            text2 = System.Text.RegularExpressions.Regex.Replace(text2, @"\bice\b", Colors.MU + "ice" + Colors.MUX);
             text2 = text2.Replace("fire", Colors.MU + "fire" + Colors.MUX);
             // Swipe hints use the reject and approve tag colours instead of MU, but they are
             // closed with the same MUX. A swipe colour tag therefore has to be closable by MUX.

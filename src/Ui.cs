@@ -245,8 +245,11 @@ public class Ui : MonoBehaviour {
             return;
         }
 
-        // One past the destination's index puts the object right after it in the sibling order.
-        gameObjectToMove.transform.SetSiblingIndex(destination.GetSiblingIndex() + 1);
+        // One past the destination's index puts the object right after it in the sibling order; an
+        // object sitting before the destination is taken out first, which moves the destination
+        // down by one.
+        int index = destination.GetSiblingIndex();
+        gameObjectToMove.transform.SetSiblingIndex(gameObjectToMove.transform.GetSiblingIndex() < index ? index : index + 1);
     }
 
     // Sets gameObjectToMove directly before gameObjectDestinationName in the hierarchy
@@ -259,9 +262,10 @@ public class Ui : MonoBehaviour {
             return;
         }
 
-        // One less than the destination's index puts the object just before it; when the
-        // destination is first, the index is -1.
-        gameObjectToMove.transform.SetSiblingIndex(destination.GetSiblingIndex() - 1);
+        // The destination's index puts an object sitting after it just before it; an object
+        // sitting before it is taken out first, which moves the destination down by one.
+        int index = destination.GetSiblingIndex();
+        gameObjectToMove.transform.SetSiblingIndex(gameObjectToMove.transform.GetSiblingIndex() < index ? index - 1 : index);
     }
 
     public static void MoveOffscreen(GameObject gameObject) {

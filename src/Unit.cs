@@ -614,7 +614,7 @@ public class Unit
     {
         get
         {
-            return Strings.StringById(Id.ToUpper() + "_DESCRIPTION");
+            return Strings.StringById(Id.ToUpperInvariant() + "_DESCRIPTION");
         }
     }
 

@@ -132,6 +132,7 @@ public class UnitView : CardView, IPointerClickHandler {
 		Data.EffectApplied -= Data_EffectApplied;
 		Data.Hp.Updated -= Hp_Updated;
 		Data.Stamina.Updated -= Stamina_Updated;
+		Data.Deck.CardAdded -= Deck_CardAdded;
 	}
 
 	void Data_EffectApplied (BaseEffect effect) {

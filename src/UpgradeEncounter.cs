@@ -117,9 +117,6 @@ public class UpgradeEncounter : EncounterCard
 
     void DeckView_CardTapped(AbilityCard card)
     {
-        // Scrolling stays locked while a card is being considered; action and cancel re-enable it.
-        _showDeckView.IsScrollEnabled = false;
-
         if (!card.Data.CanBeUpgraded)
         {
             RuntimeManager.PlayOneShot(Sounds.ERROR);
@@ -146,6 +143,9 @@ public class UpgradeEncounter : EncounterCard
             Ui.ShowSct(new Vector3(0f, card.gameObject.transform.position.y, card.gameObject.transform.position.z), Colors.REJECT, Strings.NOT_ENOUGH_GOLD);
             return;
         }
+
+        // Scrolling stays locked while a card is being considered; action and cancel re-enable it.
+        _showDeckView.IsScrollEnabled = false;
         
         // The button shows the cost on a second line, e.g. the action text, newline, cost, "$".
         _actionController.UpdateActionButtonText(Strings.ACTION_UPGRADE + "\n" + Stats.GoldCostForCardLevel(card.Data.Level) +"$");

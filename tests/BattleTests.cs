@@ -241,4 +241,19 @@ public class BattleTests {
         Assert.DoesNotContain("FATAL", GamePlayer.Screen());
         Assert.NotNull(Engine.Find("EncounterCard"));
     }
+
+    [Fact]
+    public void ADebuffStoneLandsRedWithItsDustJustBehindIt() {
+        EnterBattle(deck: Attacks);
+        var poison = new PoisonedEffect(2, null, null);
+        App.CurrentMonster.ApplyEffect(poison);
+        var stone = poison.View.transform;
+        DustExplosion dust = null;
+        for (int i = 0; i < 120 && dust == null; i++) {
+            Engine.Frame(1 / 60f);
+            dust = stone.parent.GetComponentInChildren<DustExplosion>();
+        }
+        Assert.Equal(stone.GetSiblingIndex() - 1, dust.transform.GetSiblingIndex());
+        Assert.True(poison.View.Icon.color.r > poison.View.Icon.color.g);
+    }
 }

@@ -45,6 +45,7 @@ public class BoonTests {
         TestGame.Tap("Attack 1");
         Assert.Contains("Message: Not enough gold!", GamePlayer.Screen());
         Assert.DoesNotContain("ActionButton", GamePlayer.Screen());
+        Assert.True(ShowDeckView.Instance.IsScrollEnabled);
         Assert.Equal(2, Session.Instance.Gold);
         Assert.Equal(0, LevelOf("Attack"));
 

@@ -60,6 +60,20 @@ public class JourneyTests {
         TestGame.Tap("warrior");
         TestGame.Tap("ConfirmButton");
         Assert.NotNull(Engine.Find("ContinueButton"));
+        Assert.Equal("garbage", File.ReadAllText(Path.Combine(folder, "persistentData.sav.unreadable")));
+    }
+
+    [Fact]
+    public void HeroNamesShowUnderATurkishCulture() {
+        var culture = System.Globalization.CultureInfo.CurrentCulture;
+        System.Globalization.CultureInfo.CurrentCulture = new System.Globalization.CultureInfo("tr-TR");
+        try {
+            OpenHeroSelection();
+            Assert.Contains("Name: Bruno (demon mode locked)", GamePlayer.Screen());
+            Assert.Contains("Name: Rose (demon mode locked)", GamePlayer.Screen());
+        } finally {
+            System.Globalization.CultureInfo.CurrentCulture = culture;
+        }
     }
 
     [Fact]

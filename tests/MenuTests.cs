@@ -291,6 +291,7 @@ public class MenuTests {
         var folder = NewFolder();
         TestGame.Start(folder);
         Assert.Contains("HeroName: Queen of Shadow", GamePlayer.Screen());
+        Assert.Equal("priest1", UnityEngine.Object.FindObjectOfType<NewSkinView>().HeroImage.sprite.name);
         TestGame.Tap("StartButton");
         Assert.DoesNotContain("HeroName", GamePlayer.Screen());
         TestGame.Start(folder);
