@@ -1514,8 +1514,8 @@ public class Strings {
             text2 = text2.Replace("</b>", Colors.MUX);
             // These replacements are case-sensitive and match plain substrings, with no word
             // boundaries except for "ice", which would otherwise match inside words such as "dice"
-            // or "price"; "fire" matches "fired". "Poison" is coloured only when capitalised, so "poison" in lower
-            // case stays plain. Adding a new keyword here affects every string that is not NOSUB
+            // or "price"; "fire" matches "fired". "Poison" is coloured only when capitalised, so
+            // "poison" in lower case stays plain. Adding a new keyword here affects every string that is not NOSUB
             // and contains that substring.
             text2 = text2.Replace("avoid", Colors.MU + "avoid" + Colors.MUX);
             text2 = text2.Replace("frozen", Colors.MU + "frozen" + Colors.MUX);
